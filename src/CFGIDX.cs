@@ -144,6 +144,7 @@ namespace NewInfoCenterApp
         IDLE,           // Idle, but maybe check for a request to send a command to the SPC
         MORE_TO_SEND,   // after processing a cycle state, see if there's something else to send
         READY_TO_SEND,  // Called from the button control thread, used to send cycle state commands and indicate when we're ready to go
+        CHILD_UPDATE_1,
         ERROR,
         ERROR_RX_REPLY,
         STATUS,         // code for dealing with a STATUS event

@@ -2,6 +2,34 @@ namespace NewInfoCenterApp
 {
     class Config_Constants
     {
+        /* index of each entry in configFileString */
+        public enum CONFIG
+        {
+            NCCONSOLESECTION = 0,
+            LP1_COM_SPC, LP1_COM_CONT,
+            LP2_COM_SPC, LP2_COM_CONT,
+            MAPDATASECTION,
+            TD_POINTS, RMS_POINTS, LRMS_POINTS, PEAK_POINTS, FFT_POINTS,
+            TD_POINTS_FACTOR, RMS_POINTS_FACTOR, PEAK_POINTS_FACTOR,
+            GENERALSECTION,
+            DEFAULTLOGPATH, DEFAULTLOGFOLDER, REDUCEDDATAPATH, RAWDATAPATH, CSVDATAPATH, DEBUGPATH,
+            DATAFILENAME,
+            RMSSECTION,
+            RMS_WARNING, RMS_ERROR, RMSON,
+            PEAKSECTION,
+            PEAK_WARNING, PEAK_ERROR, PEAKON,
+            TRMSSECTION,
+            TRMS_WARNING, TRMS_ERROR, TRMSON, AMP_THRESH,
+            INTERNALSYSTEM,
+            TOOL_SN, LP1_ADDR, LP2_ADDR, LOCK1_ON, LOCK2_ON, LP1_MAC, LP1_VER, LP2_MAC, LP2_VER, LP1_BARCODE, LP1_OFFSET, LP2_BARCODE, LP2_OFFSET, BCL_FORMAT, REC_FORMAT, EN_TD, EN_LOC, EN_FTP,
+            ADD_RES_RMS, ADD_RES_LRMS, ADD_RES_PEAK,
+            LIMIT_CONFIG_SECTION,
+            RMS_LIMIT1, RMS_LIMIT2, RMS_LIMIT3,
+            LRMS_LIMIT1, LRMS_LIMIT2, LRMS_LIMIT3,
+            PEAK_LIMIT1, PEAK_LIMIT2, PEAK_LIMIT3,
+            TRMS_LIMIT1, TRMS_LIMIT2, TRMS_LIMIT3
+        }
+
         public static string[] configFileString = new string[]
         {
             /* 00 */    "[COM]",
@@ -9,7 +37,7 @@ namespace NewInfoCenterApp
             /* 03 */    "lp2_spc", "lp2_control", 
             /* 05 */    "[E84]",            
             /* 06 */    "tp1", "tp2", "tp3", "tp4", "tp5",
-            /* 11 */    "ta1", "ta2", "ta3=2",
+            /* 11 */    "ta1", "ta2", "ta3",
             /* 14 */    "[FILE]", 
             /* 15 */    "logFilePath", "logFileFolder", "reducedPath", "rawPath", "csvPath", "debugPath", 
             /* 21 */    "filename",

@@ -1,0 +1,288 @@
+namespace NewInfoCenterApp
+{
+    partial class MainScreen
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fileNameToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.LP1GroupBox = new System.Windows.Forms.GroupBox();
+            this.LP2GroupBox = new System.Windows.Forms.GroupBox();
+            this.sysStatStr1 = new System.Windows.Forms.Label();
+            this.LP1e84StatStr = new System.Windows.Forms.Label();
+            this.LP1contStatStr = new System.Windows.Forms.Label();
+            this.LP1promptStr = new System.Windows.Forms.Label();
+            this.LP1batStatStr = new System.Windows.Forms.Label();
+            this.LP1chargeStatStr = new System.Windows.Forms.Label();
+            this.LP1debugStatStr = new System.Windows.Forms.Label();
+            this.LP1stateStr = new System.Windows.Forms.Label();
+            this.sysStatStr2 = new System.Windows.Forms.Label();
+            this.LP2e84StatStr = new System.Windows.Forms.Label();
+            this.LP2contStatStr = new System.Windows.Forms.Label();
+            this.LP2promptStr = new System.Windows.Forms.Label();
+            this.LP2batStatStr = new System.Windows.Forms.Label();
+            this.LP2chargeStatStr = new System.Windows.Forms.Label();
+            this.LP2debugStatStr = new System.Windows.Forms.Label();
+            this.LP2stateStr = new System.Windows.Forms.Label();
+            this.menuStrip1.SuspendLayout();
+            this.LP1GroupBox.SuspendLayout();
+            this.LP2GroupBox.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileToolStripMenuItem,
+            this.fileNameToolStripMenuItem});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(860, 24);
+            this.menuStrip1.TabIndex = 0;
+            // 
+            // fileToolStripMenuItem
+            // 
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.exitToolStripMenuItem});
+            this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+            this.fileToolStripMenuItem.Text = "&File";
+            // 
+            // exitToolStripMenuItem
+            // 
+            this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+            this.exitToolStripMenuItem.Text = "E&xit";
+            this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
+            // 
+            // fileNameToolStripMenuItem
+            // 
+            this.fileNameToolStripMenuItem.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.fileNameToolStripMenuItem.Name = "fileNameToolStripMenuItem";
+            this.fileNameToolStripMenuItem.Text = " ";
+            // 
+            // LP1GroupBox
+            // 
+            this.LP1GroupBox.Controls.Add(this.sysStatStr1);
+            this.LP1GroupBox.Controls.Add(this.LP1e84StatStr);
+            this.LP1GroupBox.Controls.Add(this.LP1contStatStr);
+            this.LP1GroupBox.Controls.Add(this.LP1promptStr);
+            this.LP1GroupBox.Controls.Add(this.LP1batStatStr);
+            this.LP1GroupBox.Controls.Add(this.LP1chargeStatStr);
+            this.LP1GroupBox.Controls.Add(this.LP1debugStatStr);
+            this.LP1GroupBox.Controls.Add(this.LP1stateStr);
+            this.LP1GroupBox.Location = new System.Drawing.Point(12, 36);
+            this.LP1GroupBox.Name = "LP1GroupBox";
+            this.LP1GroupBox.Size = new System.Drawing.Size(420, 240);
+            this.LP1GroupBox.TabIndex = 1;
+            this.LP1GroupBox.TabStop = false;
+            this.LP1GroupBox.Text = "LP1";
+            // 
+            // LP2GroupBox
+            // 
+            this.LP2GroupBox.Controls.Add(this.sysStatStr2);
+            this.LP2GroupBox.Controls.Add(this.LP2e84StatStr);
+            this.LP2GroupBox.Controls.Add(this.LP2contStatStr);
+            this.LP2GroupBox.Controls.Add(this.LP2promptStr);
+            this.LP2GroupBox.Controls.Add(this.LP2batStatStr);
+            this.LP2GroupBox.Controls.Add(this.LP2chargeStatStr);
+            this.LP2GroupBox.Controls.Add(this.LP2debugStatStr);
+            this.LP2GroupBox.Controls.Add(this.LP2stateStr);
+            this.LP2GroupBox.Location = new System.Drawing.Point(440, 36);
+            this.LP2GroupBox.Name = "LP2GroupBox";
+            this.LP2GroupBox.Size = new System.Drawing.Size(420, 240);
+            this.LP2GroupBox.TabIndex = 2;
+            this.LP2GroupBox.TabStop = false;
+            this.LP2GroupBox.Text = "LP2";
+            // 
+            // sysStatStr1
+            // 
+            this.sysStatStr1.AutoSize = false;
+            this.sysStatStr1.Location = new System.Drawing.Point(10, 24);
+            this.sysStatStr1.Name = "sysStatStr1";
+            this.sysStatStr1.Size = new System.Drawing.Size(400, 22);
+            this.sysStatStr1.TabIndex = 0;
+            // 
+            // LP1e84StatStr
+            // 
+            this.LP1e84StatStr.AutoSize = false;
+            this.LP1e84StatStr.Location = new System.Drawing.Point(10, 50);
+            this.LP1e84StatStr.Name = "LP1e84StatStr";
+            this.LP1e84StatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP1e84StatStr.TabIndex = 1;
+            // 
+            // LP1contStatStr
+            // 
+            this.LP1contStatStr.AutoSize = false;
+            this.LP1contStatStr.Location = new System.Drawing.Point(10, 76);
+            this.LP1contStatStr.Name = "LP1contStatStr";
+            this.LP1contStatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP1contStatStr.TabIndex = 2;
+            // 
+            // LP1promptStr
+            // 
+            this.LP1promptStr.AutoSize = false;
+            this.LP1promptStr.Location = new System.Drawing.Point(10, 102);
+            this.LP1promptStr.Name = "LP1promptStr";
+            this.LP1promptStr.Size = new System.Drawing.Size(400, 22);
+            this.LP1promptStr.TabIndex = 3;
+            // 
+            // LP1batStatStr
+            // 
+            this.LP1batStatStr.AutoSize = false;
+            this.LP1batStatStr.Location = new System.Drawing.Point(10, 128);
+            this.LP1batStatStr.Name = "LP1batStatStr";
+            this.LP1batStatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP1batStatStr.TabIndex = 4;
+            // 
+            // LP1chargeStatStr
+            // 
+            this.LP1chargeStatStr.AutoSize = false;
+            this.LP1chargeStatStr.Location = new System.Drawing.Point(10, 154);
+            this.LP1chargeStatStr.Name = "LP1chargeStatStr";
+            this.LP1chargeStatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP1chargeStatStr.TabIndex = 5;
+            // 
+            // LP1debugStatStr
+            // 
+            this.LP1debugStatStr.AutoSize = false;
+            this.LP1debugStatStr.Location = new System.Drawing.Point(10, 180);
+            this.LP1debugStatStr.Name = "LP1debugStatStr";
+            this.LP1debugStatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP1debugStatStr.TabIndex = 6;
+            // 
+            // LP1stateStr
+            // 
+            this.LP1stateStr.AutoSize = false;
+            this.LP1stateStr.Location = new System.Drawing.Point(10, 206);
+            this.LP1stateStr.Name = "LP1stateStr";
+            this.LP1stateStr.Size = new System.Drawing.Size(400, 22);
+            this.LP1stateStr.TabIndex = 7;
+            // 
+            // sysStatStr2
+            // 
+            this.sysStatStr2.AutoSize = false;
+            this.sysStatStr2.Location = new System.Drawing.Point(10, 24);
+            this.sysStatStr2.Name = "sysStatStr2";
+            this.sysStatStr2.Size = new System.Drawing.Size(400, 22);
+            this.sysStatStr2.TabIndex = 0;
+            // 
+            // LP2e84StatStr
+            // 
+            this.LP2e84StatStr.AutoSize = false;
+            this.LP2e84StatStr.Location = new System.Drawing.Point(10, 50);
+            this.LP2e84StatStr.Name = "LP2e84StatStr";
+            this.LP2e84StatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP2e84StatStr.TabIndex = 1;
+            // 
+            // LP2contStatStr
+            // 
+            this.LP2contStatStr.AutoSize = false;
+            this.LP2contStatStr.Location = new System.Drawing.Point(10, 76);
+            this.LP2contStatStr.Name = "LP2contStatStr";
+            this.LP2contStatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP2contStatStr.TabIndex = 2;
+            // 
+            // LP2promptStr
+            // 
+            this.LP2promptStr.AutoSize = false;
+            this.LP2promptStr.Location = new System.Drawing.Point(10, 102);
+            this.LP2promptStr.Name = "LP2promptStr";
+            this.LP2promptStr.Size = new System.Drawing.Size(400, 22);
+            this.LP2promptStr.TabIndex = 3;
+            // 
+            // LP2batStatStr
+            // 
+            this.LP2batStatStr.AutoSize = false;
+            this.LP2batStatStr.Location = new System.Drawing.Point(10, 128);
+            this.LP2batStatStr.Name = "LP2batStatStr";
+            this.LP2batStatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP2batStatStr.TabIndex = 4;
+            // 
+            // LP2chargeStatStr
+            // 
+            this.LP2chargeStatStr.AutoSize = false;
+            this.LP2chargeStatStr.Location = new System.Drawing.Point(10, 154);
+            this.LP2chargeStatStr.Name = "LP2chargeStatStr";
+            this.LP2chargeStatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP2chargeStatStr.TabIndex = 5;
+            // 
+            // LP2debugStatStr
+            // 
+            this.LP2debugStatStr.AutoSize = false;
+            this.LP2debugStatStr.Location = new System.Drawing.Point(10, 180);
+            this.LP2debugStatStr.Name = "LP2debugStatStr";
+            this.LP2debugStatStr.Size = new System.Drawing.Size(400, 22);
+            this.LP2debugStatStr.TabIndex = 6;
+            // 
+            // LP2stateStr
+            // 
+            this.LP2stateStr.AutoSize = false;
+            this.LP2stateStr.Location = new System.Drawing.Point(10, 206);
+            this.LP2stateStr.Name = "LP2stateStr";
+            this.LP2stateStr.Size = new System.Drawing.Size(400, 22);
+            this.LP2stateStr.TabIndex = 7;
+            // 
+            // MainScreen
+            // 
+            this.ClientSize = new System.Drawing.Size(872, 290);
+            this.Controls.Add(this.LP1GroupBox);
+            this.Controls.Add(this.LP2GroupBox);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
+            this.Name = "MainScreen";
+            this.Load += new System.EventHandler(this.MainScreen_Load);
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.LP1GroupBox.ResumeLayout(false);
+            this.LP2GroupBox.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+        public System.Windows.Forms.ToolStripMenuItem fileNameToolStripMenuItem;
+        private System.Windows.Forms.GroupBox LP1GroupBox;
+        private System.Windows.Forms.GroupBox LP2GroupBox;
+        public System.Windows.Forms.Label sysStatStr1;
+        public System.Windows.Forms.Label LP1e84StatStr;
+        public System.Windows.Forms.Label LP1contStatStr;
+        public System.Windows.Forms.Label LP1promptStr;
+        public System.Windows.Forms.Label LP1batStatStr;
+        public System.Windows.Forms.Label LP1chargeStatStr;
+        public System.Windows.Forms.Label LP1debugStatStr;
+        public System.Windows.Forms.Label LP1stateStr;
+        public System.Windows.Forms.Label sysStatStr2;
+        public System.Windows.Forms.Label LP2e84StatStr;
+        public System.Windows.Forms.Label LP2contStatStr;
+        public System.Windows.Forms.Label LP2promptStr;
+        public System.Windows.Forms.Label LP2batStatStr;
+        public System.Windows.Forms.Label LP2chargeStatStr;
+        public System.Windows.Forms.Label LP2debugStatStr;
+        public System.Windows.Forms.Label LP2stateStr;
+    }
+}
