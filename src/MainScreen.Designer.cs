@@ -28,6 +28,12 @@ namespace NewInfoCenterApp
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fileNameToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tdFFTToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.waterfallToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tdFFTTestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.waterfallTestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.spectrogramToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.LP1GroupBox = new System.Windows.Forms.GroupBox();
             this.LP2GroupBox = new System.Windows.Forms.GroupBox();
             this.sysStatStr1 = new System.Windows.Forms.Label();
@@ -55,6 +61,7 @@ namespace NewInfoCenterApp
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
+            this.viewToolStripMenuItem,
             this.fileNameToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -73,6 +80,50 @@ namespace NewInfoCenterApp
             this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
             this.exitToolStripMenuItem.Text = "E&xit";
             this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
+            // 
+            // viewToolStripMenuItem
+            // 
+            this.viewToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tdFFTToolStripMenuItem,
+            this.waterfallToolStripMenuItem,
+            this.tdFFTTestToolStripMenuItem,
+            this.waterfallTestToolStripMenuItem,
+            this.spectrogramToolStripMenuItem});
+            this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
+            this.viewToolStripMenuItem.Text = "&View";
+            // 
+            // tdFFTToolStripMenuItem
+            // 
+            this.tdFFTToolStripMenuItem.Enabled = false;
+            this.tdFFTToolStripMenuItem.Name = "tdFFTToolStripMenuItem";
+            this.tdFFTToolStripMenuItem.Text = "Time Domain with FFT";
+            // 
+            // waterfallToolStripMenuItem
+            // 
+            this.waterfallToolStripMenuItem.Enabled = false;
+            this.waterfallToolStripMenuItem.Name = "waterfallToolStripMenuItem";
+            this.waterfallToolStripMenuItem.Text = "Waterfall";
+            // 
+            // tdFFTTestToolStripMenuItem
+            // 
+            this.tdFFTTestToolStripMenuItem.Enabled = false;
+            this.tdFFTTestToolStripMenuItem.Name = "tdFFTTestToolStripMenuItem";
+            this.tdFFTTestToolStripMenuItem.Text = "All Measures Time Domain with FFT";
+            // 
+            // waterfallTestToolStripMenuItem
+            // 
+            this.waterfallTestToolStripMenuItem.Enabled = false;
+            this.waterfallTestToolStripMenuItem.Name = "waterfallTestToolStripMenuItem";
+            this.waterfallTestToolStripMenuItem.Text = "All Measures Waterfall";
+            // 
+            // spectrogramToolStripMenuItem
+            // 
+            this.spectrogramToolStripMenuItem.Enabled = false;
+            this.spectrogramToolStripMenuItem.Name = "spectrogramToolStripMenuItem";
+            this.spectrogramToolStripMenuItem.Text = "Spectrogram";
+            this.tdFFTTestToolStripMenuItem.Click += new System.EventHandler(this.tdFFTTestToolStripMenuItem_Click);
+            this.waterfallTestToolStripMenuItem.Click += new System.EventHandler(this.waterfallTestToolStripMenuItem_Click);
+            this.spectrogramToolStripMenuItem.Click += new System.EventHandler(this.spectrogramToolStripMenuItem_Click);
             // 
             // fileNameToolStripMenuItem
             // 
@@ -266,6 +317,12 @@ namespace NewInfoCenterApp
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         public System.Windows.Forms.ToolStripMenuItem fileNameToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tdFFTToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem waterfallToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tdFFTTestToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem waterfallTestToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem spectrogramToolStripMenuItem;
         private System.Windows.Forms.GroupBox LP1GroupBox;
         private System.Windows.Forms.GroupBox LP2GroupBox;
         public System.Windows.Forms.Label sysStatStr1;

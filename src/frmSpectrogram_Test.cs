@@ -555,8 +555,8 @@ namespace NewInfoCenterApp
                 double[] colorAxisScale = {
                     0.02, 0xFFFFFF,
                     0.03, 0x00FF00,
-                    Configuration.config.peak_warning / 100, 0xFFFF00,
-                    Configuration.config.peak_error / 100, 0xFF0000,
+                    Configuration.config.peak_warning / 100.0, 0xFFFF00,
+                    Configuration.config.peak_error / 100.0, 0xFF0000,
                     2.00, 0x000000
                 };
                 cAxis.setColorScale(colorAxisScale, -1, -1);

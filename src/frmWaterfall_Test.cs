@@ -86,6 +86,8 @@ namespace NewInfoCenterApp
         private CheckBox hideStats;
         private CheckBox hideTags;
         private System.Windows.Forms.TextBox hotSpotBox;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem newTDFFTToolStripMenuItem;
 
         private IContainer components = null;
 
@@ -1483,6 +1485,8 @@ namespace NewInfoCenterApp
             this.yWaterfall_Graph = new ChartDirector.WinChartViewer();
             this.zWaterfall_Graph = new ChartDirector.WinChartViewer();
             this.hotSpotBox = new System.Windows.Forms.TextBox();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.newTDFFTToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsGroupBox.SuspendLayout();
             this.redToolsGroupBox.SuspendLayout();
             this.tdToolsGroupBox.SuspendLayout();
@@ -1506,7 +1510,7 @@ namespace NewInfoCenterApp
             this.toolsGroupBox.Controls.Add(this.CloseButton);
             this.toolsGroupBox.Controls.Add(this.xToolsGroupBox);
             this.toolsGroupBox.Controls.Add(this.yToolsGroupBox);
-            this.toolsGroupBox.Location = new System.Drawing.Point(8, 8);
+            this.toolsGroupBox.Location = new System.Drawing.Point(8, 32);
             this.toolsGroupBox.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.toolsGroupBox.Name = "toolsGroupBox";
             this.toolsGroupBox.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
@@ -1914,6 +1918,18 @@ namespace NewInfoCenterApp
             this.hotSpotBox.TabStop = false;
             this.hotSpotBox.Visible = false;
             // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.newTDFFTToolStripMenuItem});
+            this.menuStrip1.Name = "menuStrip1";
+            // 
+            // newTDFFTToolStripMenuItem
+            // 
+            this.newTDFFTToolStripMenuItem.Name = "newTDFFTToolStripMenuItem";
+            this.newTDFFTToolStripMenuItem.Text = "Time Domain with FFT";
+            this.newTDFFTToolStripMenuItem.Click += new System.EventHandler(this.newTDFFTToolStripMenuItem_Click);
+            // 
             // frmWaterfall_Test
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
@@ -1928,6 +1944,8 @@ namespace NewInfoCenterApp
             this.Controls.Add(this.mainTrueRMS_Graph);
             this.Controls.Add(this.mainPeak_Graph);
             this.Controls.Add(this.toolsGroupBox);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
             this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(1910, 1038);

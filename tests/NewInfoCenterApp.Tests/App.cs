@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NewInfoCenterApp;
@@ -43,6 +45,37 @@ namespace NewInfoCenterApp.Tests
         public static void Run(Action a)
         {
             Start().Invoke(a);
+        }
+
+        /* a private field of the program's object */
+        public static T Field<T>(object o, string name)
+        {
+            Type t = o as Type ?? o.GetType();
+            return (T)t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o is Type ? null : o);
+        }
+
+        /* loads a data file as File > Open does */
+        public static void Load(string vib)
+        {
+            Run(() => { Configuration.config.dataFileName = vib; DataFile.GetLastDataSet(); });
+        }
+
+        /* clicks a menu entry, which opens a window modally, and waits for that window */
+        public static Form Open(ToolStripItem item, string formType)
+        {
+            Start().BeginInvoke(new Action(item.PerformClick));
+            for (int i = 0; i < 300; i++)
+            {
+                Form f = Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == formType && x.Visible));
+                if (f != null) return f;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException(formType + " did not open");
+        }
+
+        public static void Close(Form f)
+        {
+            Run(() => f.Close());
         }
     }
 }

@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using NewInfoCenterApp;
+
+namespace NewInfoCenterApp.Tests
+{
+    /* Data files made by the tests (layouts in the program's DataFile readers) */
+    static class TestData
+    {
+        public static string Dir(string name)
+        {
+            string d = Path.Combine(Path.GetTempPath(), "nica-" + name + "-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(d);
+            return d;
+        }
+
+        public static DataStructures.h_packet_struct Header(byte redMode, uint numRec, uint numTags)
+        {
+            DataStructures.h_packet_struct h = new DataStructures.h_packet_struct();
+            h.hdr_format = 0xFFFF; h.sn = 12; h.sw_ver = 79; h.red_mode = redMode; h.amp_thresh = 3; h.acq_mode = 243;
+            h.rec_month = 4; h.rec_day = 5; h.rec_year = 23; h.rec_hour = 13; h.rec_min = 45; h.rec_sec = 1;
+            h.x_offset = 2500; h.x_sens = 500; h.y_offset = 2500; h.y_sens = 500; h.z_offset = 2500; h.z_sens = 500;
+            h.num_rec = numRec; h.num_tags = numTags;
+            return h;
+        }
+
+        /* reduced record i: xRMS rises by 0.01 per record, tRMS = xRMS + 0.05; battery 3.1 V */
+        public static DataStructures.d_packet_struct Record(uint i)
+        {
+            DataStructures.d_packet_struct d = new DataStructures.d_packet_struct();
+            d.rec_idx = i;
+            d.xRMS = (ushort)(10 + i); d.yRMS = 8; d.zRMS = 5;
+            d.xPeak = (ushort)(30 | 0x1C00); d.yPeak = (ushort)(20 | 0x0C00); d.zPeak = 10;
+            d.xFreq = 20; d.yFreq = 10; d.zFreq = 40;
+            d.tRMS = (ushort)(15 + i);
+            return d;
+        }
+
+        /* a .VIB of red_mode with records and, before record 3, tags 0xF3 "TAGnn" */
+        public static string Vib(string dir, byte redMode, uint records, uint tags)
+        {
+            string name = Path.Combine(dir, "T" + redMode + ".VIB");
+            BinaryWriter w = new BinaryWriter(File.Create(name));
+            using (w)
+            {
+                DataFile.writeHeader(ref w, Header(redMode, records, tags));
+                for (uint i = 0; i < records; i++)
+                {
+                    if (i == 3)
+                        for (uint t = 0; t < tags; t++)
+                        {
+                            DataStructures.new_r_packet_struct r = DataFile.emptyTag();
+                            r.rec_idx = i;
+                            System.Text.Encoding.ASCII.GetBytes("TAG" + t.ToString("D2")).CopyTo(r.tag, 0);
+                            w.Write((byte)0xF3);
+                            DataFile.writeNewLocPacket(ref w, r);
+                        }
+                    w.Write((byte)0xF8);
+                    DataFile.writeDataPacket(ref w, Record(i));
+                }
+            }
+            return name;
+        }
+
+        /* raw count of a sample in g, as the tool stores it (10-bit count << 6, offset 2500 mV, 500 mV/g) */
+        public static ushort Count(double g)
+        {
+            return (ushort)((int)Math.Round((g * 500 + 2500) * 1024 / 5000) << 6);
+        }
+
+        public static double X(int s) { return 0.5 * Math.Sin(2 * Math.PI * 20 * s / 512.0); }
+        public static double Y(int s) { return 0.2 * Math.Sin(2 * Math.PI * 10 * s / 512.0); }
+        public static double Z(int s) { return 0.1 * Math.Sin(2 * Math.PI * 40 * s / 512.0); }
+
+        /* a mode 5 set: .VIB, .FFT (X at 20 Hz, Y 10 Hz, Z 40 Hz) and .DAT of the same signals */
+        public static string Mode5(string dir, uint records, uint tags)
+        {
+            string vib = Vib(dir, 5, records, tags);
+            string b = vib.Substring(0, vib.Length - 4);
+            using (BinaryWriter w = new BinaryWriter(File.Create(b + ".FFT")))
+                for (uint i = 0; i < records; i++)
+                {
+                    w.Write((long)(36 + i * 256 * 7));
+                    foreach (int[] bin in new[] { new[] { 10, 50 }, new[] { 5, 20 }, new[] { 20, 10 } })
+                        for (int k = 0; k < 77; k++) w.Write(k == bin[0] ? bin[1] / 100.0 : 0.001);
+                }
+            BinaryWriter d = new BinaryWriter(File.Create(b + ".DAT"));
+            using (d)
+            {
+                DataFile.writeHeader(ref d, Header(5, records * 256, 0));
+                for (int s = 0; s < records * 256; s++)
+                {
+                    d.Write((byte)0xF9);
+                    d.Write(Count(X(s)));
+                    d.Write(Count(Y(s)));
+                    d.Write(Count(Z(s)));
+                }
+            }
+            return vib;
+        }
+    }
+}
