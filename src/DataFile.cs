@@ -3071,14 +3071,14 @@ namespace NewInfoCenterApp
                             {
                                 case 243:  //muratec
                                 case 250:
-                                    outFile.Write(",,,");
+                                    outFile.Write(",,,,");
                                     break;
                                 case 244:   //daifuku
                                 case 251:
                                     outFile.Write(",");
                                     break;
                                 case 245:  //daifuku2
-                                    outFile.Write(",,,,,,,");
+                                    outFile.Write(",,,,,,,,");
                                     break;
                             }
                         }

@@ -487,24 +487,23 @@ namespace NewInfoCenterApp
                     case 0xF9:                               // Data packet
                         value = f.ReadUInt16();
                         // A raw sample is scaled by 1/64, then converted to millivolts on a 5 V,
-                        // 1024-step scale, and the offset and sensitivity from DataFile.header are
+                        // 1024-step scale, and the offset and sensitivity from new_hdr are
                         // applied; a raw 0x8000 gives 512 steps, or 2500 mV, before the offset.
                         double rox_x = value / 64.0;
-                        // The conversion uses the static DataFile.header filled by readHeader, not
-                        // new_hdr.
-                        rox_x = ((rox_x * 5000 / 1024) - DataFile.header.x_offset) / DataFile.header.x_sens;
+                        // The conversion uses new_hdr, the header of the file being reduced.
+                        rox_x = ((rox_x * 5000 / 1024) - new_hdr.x_offset) / new_hdr.x_sens;
                         x_val[pos] = rox_x;
                         xAvg += rox_x;
 
                         value = f.ReadUInt16();
                         double rox_y = value / 64.0;
-                        rox_y = ((rox_y * 5000 / 1024) - DataFile.header.y_offset) / DataFile.header.y_sens;
+                        rox_y = ((rox_y * 5000 / 1024) - new_hdr.y_offset) / new_hdr.y_sens;
                         y_val[pos] = rox_y;
                         yAvg += rox_y;
 
                         value = f.ReadUInt16();
                         double rox_z = value / 64.0;
-                        rox_z = ((rox_z * 5000 / 1024) - DataFile.header.z_offset) / DataFile.header.z_sens;
+                        rox_z = ((rox_z * 5000 / 1024) - new_hdr.z_offset) / new_hdr.z_sens;
                         z_val[pos] = rox_z;
                         zAvg += rox_z;
 

@@ -27,6 +27,15 @@ namespace NewInfoCenterApp
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportCSVToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportTDCSVToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.debugFilesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.overlappedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.registerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fileNameToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tdFFTToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -62,6 +71,7 @@ namespace NewInfoCenterApp
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
             this.viewToolStripMenuItem,
+            this.helpToolStripMenuItem,
             this.fileNameToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -71,9 +81,74 @@ namespace NewInfoCenterApp
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.openToolStripMenuItem,
+            this.importToolStripMenuItem,
+            this.saveAsToolStripMenuItem,
+            this.exportCSVToolStripMenuItem,
+            this.exportTDCSVToolStripMenuItem,
+            this.debugFilesToolStripMenuItem,
+            new System.Windows.Forms.ToolStripSeparator(),
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Text = "&File";
+            // 
+            // openToolStripMenuItem
+            // 
+            this.openToolStripMenuItem.Name = "openToolStripMenuItem";
+            this.openToolStripMenuItem.Text = "&Open...";
+            this.openToolStripMenuItem.Click += new System.EventHandler(this.openToolStripMenuItem_Click);
+            // 
+            // importToolStripMenuItem
+            // 
+            this.importToolStripMenuItem.Name = "importToolStripMenuItem";
+            this.importToolStripMenuItem.Text = "&Import VibPlot File...";
+            this.importToolStripMenuItem.Click += new System.EventHandler(this.importToolStripMenuItem_Click);
+            // 
+            // saveAsToolStripMenuItem
+            // 
+            this.saveAsToolStripMenuItem.Name = "saveAsToolStripMenuItem";
+            this.saveAsToolStripMenuItem.Text = "Save &As...";
+            this.saveAsToolStripMenuItem.Click += new System.EventHandler(this.saveAsToolStripMenuItem_Click);
+            // 
+            // exportCSVToolStripMenuItem
+            // 
+            this.exportCSVToolStripMenuItem.Name = "exportCSVToolStripMenuItem";
+            this.exportCSVToolStripMenuItem.Text = "Export &CSV...";
+            this.exportCSVToolStripMenuItem.Click += new System.EventHandler(this.exportCSVToolStripMenuItem_Click);
+            // 
+            // exportTDCSVToolStripMenuItem
+            // 
+            this.exportTDCSVToolStripMenuItem.Enabled = false;
+            this.exportTDCSVToolStripMenuItem.Name = "exportTDCSVToolStripMenuItem";
+            this.exportTDCSVToolStripMenuItem.Text = "Export &Time Domain CSV...";
+            this.exportTDCSVToolStripMenuItem.Click += new System.EventHandler(this.exportTDCSVToolStripMenuItem_Click);
+            // 
+            // debugFilesToolStripMenuItem
+            // 
+            this.debugFilesToolStripMenuItem.Name = "debugFilesToolStripMenuItem";
+            this.debugFilesToolStripMenuItem.Text = "Create &Debug Files";
+            this.debugFilesToolStripMenuItem.Click += new System.EventHandler(this.debugFilesToolStripMenuItem_Click);
+            // 
+            // overlappedToolStripMenuItem
+            // 
+            this.overlappedToolStripMenuItem.Enabled = false;
+            this.overlappedToolStripMenuItem.CheckOnClick = true;
+            this.overlappedToolStripMenuItem.Name = "overlappedToolStripMenuItem";
+            this.overlappedToolStripMenuItem.Text = "Overlapped Records";
+            this.overlappedToolStripMenuItem.Click += new System.EventHandler(this.overlappedToolStripMenuItem_Click);
+            // 
+            // registerToolStripMenuItem
+            // 
+            this.registerToolStripMenuItem.Name = "registerToolStripMenuItem";
+            this.registerToolStripMenuItem.Text = "&Register...";
+            this.registerToolStripMenuItem.Click += new System.EventHandler(this.registerToolStripMenuItem_Click);
+            // 
+            // helpToolStripMenuItem
+            // 
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.registerToolStripMenuItem});
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Text = "&Help";
             // 
             // exitToolStripMenuItem
             // 
@@ -88,7 +163,9 @@ namespace NewInfoCenterApp
             this.waterfallToolStripMenuItem,
             this.tdFFTTestToolStripMenuItem,
             this.waterfallTestToolStripMenuItem,
-            this.spectrogramToolStripMenuItem});
+            this.spectrogramToolStripMenuItem,
+            new System.Windows.Forms.ToolStripSeparator(),
+            this.overlappedToolStripMenuItem});
             this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
             this.viewToolStripMenuItem.Text = "&View";
             // 
@@ -316,6 +393,15 @@ namespace NewInfoCenterApp
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveAsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportCSVToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportTDCSVToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem debugFilesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem overlappedToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem registerToolStripMenuItem;
         public System.Windows.Forms.ToolStripMenuItem fileNameToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tdFFTToolStripMenuItem;

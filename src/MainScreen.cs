@@ -130,6 +130,10 @@ namespace NewInfoCenterApp
         {
             foreach (ToolStripItem item in viewToolStripMenuItem.DropDownItems)
                 item.Enabled = on;
+            exportTDCSVToolStripMenuItem.Enabled = on;
+            /* a file is loaded with its records not overlapped */
+            overlappedToolStripMenuItem.Checked = false;
+            optsStr = "";
         }
 
         public void enableBCLoptions()
@@ -296,6 +300,98 @@ namespace NewInfoCenterApp
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.InitialDirectory = Configuration.config.reducedPath;
+            dlg.Filter = "Vibration Data Files (*.VIB)|*.VIB;*.vib|All Files (*.*)|*.*";
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                Configuration.config.dataFileName = dlg.FileName;
+                Configuration.SaveCurrentConfiguration();
+                DataFile.GetLastDataSet();
+            }
+            dlg.Dispose();
+        }
+
+        private void importToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Title = "Import VibPlot File";
+            dlg.Filter = "All Files (*.*)|*.*";
+            if (dlg.ShowDialog() == DialogResult.OK)
+                DataFile.importVibPlotData(dlg.FileName);
+            dlg.Dispose();
+        }
+
+        private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.InitialDirectory = Configuration.config.reducedPath;
+            dlg.FileName = DataFile.currentFileName;
+            dlg.Filter = "Vibration Data Files (*.VIB)|*.VIB";
+            if (dlg.ShowDialog() == DialogResult.OK)
+                DataFile.saveFileAs(dlg.FileName);
+            dlg.Dispose();
+        }
+
+        private void exportCSVToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataFile.WriteTextFile("", true);
+        }
+
+        private void exportTDCSVToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataFile.WriteTimeDomainTextFile();
+        }
+
+        private void debugFilesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataFile.Create_debug_files();
+        }
+
+        /* Records recalculated from the time domain data every 85 samples (6 a second) instead of every 256 */
+        private void overlappedToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (overlappedToolStripMenuItem.Checked)
+            {
+                DataFile.header.num_rec = DataFile.header.num_overlapped_rec;
+                DataFile.header.td_overlapped = true;
+                DataProc.recalculateData(Constants.OVERLAP_POINTS);
+                optsStr = "Overlapped Records";
+            }
+            else
+            {
+                DataFile.header.num_rec = DataFile.header.num_non_overlapped_rec;
+                DataFile.header.td_overlapped = false;
+                DataProc.recalculateData(Constants.TD_POINTS_PER_REC);
+                optsStr = "";
+            }
+        }
+
+        /* Writes the licence request file beside the program */
+        private void registerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DLG_Register dlg = new DLG_Register();
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                string request = Path.Combine(Configuration.workingDir, Constants.REQUEST_FILENAME);
+                bool written;
+                try
+                {
+                    written = appKey.make_request(dlg.licence, dlg.company, dlg.email, request);
+                }
+                catch (Exception ex)
+                {
+                    Logging.Log("Request file not written: " + ex.Message);
+                    written = false;
+                }
+                new DLG_Error("Register", written ? "The request file was written to " + request + "." : "The request file could not be written.",
+                    MessageBoxButtons.OK).ShowDialog();
+            }
+            dlg.Dispose();
         }
     }
 }

@@ -73,6 +73,45 @@ namespace NewInfoCenterApp.Tests
             throw new TimeoutException(formType + " did not open");
         }
 
+        /* runs a menu entry's action, which may open dialogs, without waiting for it */
+        public static void Begin(Action a)
+        {
+            Start().BeginInvoke(a);
+        }
+
+        /* answers the dialog that is open: types fileName into a file dialog, then clicks the button */
+        public static void Answer(string button, string fileName = null)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                bool done = Run(() =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        Button b = Controls(f).OfType<Button>().FirstOrDefault(x => x.Text == button && x.Visible);
+                        if (f is MainScreen || !f.Visible || b == null) continue;
+                        if (fileName != null)
+                            Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                        b.PerformClick();
+                        return true;
+                    }
+                    return false;
+                });
+                if (done) return;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("no dialog with " + button);
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control d in Controls(k)) yield return d;
+            }
+        }
+
         public static void Close(Form f)
         {
             Run(() => f.Close());

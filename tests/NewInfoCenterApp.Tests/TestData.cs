@@ -62,6 +62,28 @@ namespace NewInfoCenterApp.Tests
             return name;
         }
 
+        /* a legacy VibPlot file: the tool's 14 text lines, then X, Y, Z raw counts of each sample */
+        public static string VibPlot(string dir, int samples)
+        {
+            string name = Path.Combine(dir, "legacy.vib");
+            string[] lines = {
+                "Creator=\"Test Tool Vibration Test S/N".PadRight(37) + "012 \"", "Model=\"test\"", "Date=\"2023-04-05 13:45:01\"", "Comment=\"\"",
+                "Identifier=\"Firmware v7.9\"", "Amp. Thresh=\"0x0003\"", "Channels=\"3\"", "Rate=\"512\"", "Format=\"binary\"",
+                "Data:Prescale Multiplier=\"0x0040\"", "Data:Transform=\"X:((X*1000*5/1024)-0x09C4)/0x01F4\"",
+                "Data:Transform=\"Y:((Y*1000*5/1024)-0x09C4)/0x01F4\"", "Data:Transform=\"Z:((Z*1000*5/1024)-0x09C4)/0x01F4\"", "" };
+            using (BinaryWriter w = new BinaryWriter(File.Create(name)))
+            {
+                foreach (string l in lines) w.Write(System.Text.Encoding.ASCII.GetBytes(l + "\n"));
+                for (int s = 0; s < samples; s++)
+                {
+                    w.Write(Count(X(s)));
+                    w.Write(Count(Y(s)));
+                    w.Write(Count(Z(s)));
+                }
+            }
+            return name;
+        }
+
         /* raw count of a sample in g, as the tool stores it (10-bit count << 6, offset 2500 mV, 500 mV/g) */
         public static ushort Count(double g)
         {

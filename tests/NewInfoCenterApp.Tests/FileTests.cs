@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NewInfoCenterApp;
+using Xunit;
+
+namespace NewInfoCenterApp.Tests
+{
+    /* The File, View and Help jobs of the main window, through the methods their menu entries call */
+    public class FileTests
+    {
+        [Fact]
+        public void OpenLoadsTheRecordsAndTagsOfAReducedFile()
+        {
+            App.Start();
+            App.Load(TestData.Vib(TestData.Dir("open"), 4, 20, 2));
+
+            Assert.Equal(20u, DataFile.header.num_rec);
+            Assert.Equal(new DateTime(2023, 4, 5, 13, 45, 1, 500), DataFile.mainXAxis[0]);
+            Assert.Equal(0.19, DataFile.xLRMS[9], 6);
+            Assert.Equal(0.30, DataFile.xPeak[9], 6);
+            Assert.Equal(3.1, DataFile.batteryLevel[9], 6);
+            Assert.Equal(20, DataFile.xFreq[9]);
+            Assert.Equal("TAG01", DataFile.convertByteArrayToString(DataFile.r_packet[1].tag));
+            Assert.Equal("T4.VIB   ", App.Field<ToolStripMenuItem>(Program.mainScreen, "fileNameToolStripMenuItem").Text);
+        }
+
+        [Fact]
+        public void ImportConvertsAVibPlotFileIntoAReducedFile()
+        {
+            App.Start();
+            string src = TestData.VibPlot(TestData.Dir("import"), 10 * 256);
+            DataFile.header = new DataStructures.h_packet_struct();     // nothing loaded before
+
+            App.Begin(() => DataFile.importVibPlotData(src));
+            App.Answer("OK");                                          // "Import Successful"
+
+            string vib = Configuration.config.dataFileName;
+            Assert.StartsWith(Configuration.config.reducedPath, vib);
+            App.Run(() => DataFile.GetLastDataSet());
+            Assert.Equal(5, DataFile.header.red_mode);
+            Assert.InRange(DataFile.xRMS[2], 0.3, 0.4);                // a 0.5 g sine
+            Assert.InRange(DataFile.yRMS[2], 0.1, 0.2);                // a 0.2 g sine
+            Assert.Equal(10, Enumerable.Range(0, 77).OrderBy(k => -DataFile.xFFTs[2 * 77 + k]).First());    // 20 Hz
+        }
+
+        [Fact]
+        public void SaveAsCopiesTheFileAndItsTimeDomainCompanions()
+        {
+            App.Start();
+            App.Load(TestData.Mode5(TestData.Dir("save"), 8, 0));
+            string to = Path.Combine(TestData.Dir("saved"), "copy.VIB");
+
+            App.Run(() => DataFile.saveFileAs(to));
+
+            foreach (string ext in new[] { ".VIB", ".FFT", ".DAT" })
+                Assert.Equal(new FileInfo(Path.ChangeExtension(Configuration.config.dataFileName, ext)).Length,
+                             new FileInfo(Path.ChangeExtension(to, ext)).Length);
+        }
+
+        [Fact]
+        public void CsvExportKeepsTheColumnsOfRowsWithAndWithoutTags()
+        {
+            App.Start();
+            App.Load(TestData.Vib(TestData.Dir("csv"), 4, 8, 1));
+            string csv = Path.Combine(TestData.Dir("csvout"), "out.CSV");
+
+            App.Run(() => DataFile.WriteTextFile(csv, true));
+
+            string[] rows = File.ReadAllLines(csv).Where(l => l.StartsWith("\"V\"") || l.StartsWith("\"W\"") || l.StartsWith("\"E\"")).ToArray();
+            Assert.Equal(8, rows.Length);
+            Assert.Contains(rows, r => r.Contains("TAG00"));
+            Assert.Single(rows.Select(r => r.Count(ch => ch == ',')).Distinct());
+            Assert.All(rows, r => Assert.EndsWith("3.10", r));          // the battery column
+        }
+
+        [Fact]
+        public void TimeDomainExportWritesEverySample()
+        {
+            App.Start();
+            App.Load(TestData.Mode5(TestData.Dir("tdcsv"), 4, 0));
+            string csv = Path.Combine(TestData.Dir("tdout"), "td.CSV");
+
+            App.Begin(DataFile.WriteTimeDomainTextFile);
+            App.Answer("Save", csv);
+            for (int i = 0; i < 100 && !File.Exists(csv); i++) System.Threading.Thread.Sleep(100);
+            App.Run(() => 0);
+
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal(1 + 4 * 256, lines.Length);
+            string[] sample100 = lines[101].Split(',');
+            Assert.Equal("\"0.1953125\"", sample100[0]);
+            Assert.InRange(double.Parse(sample100[1]) - TestData.X(100), -0.01, 0.01);
+        }
+
+        [Fact]
+        public void OverlappedRecordsRecalculateSixRecordsASecond()
+        {
+            MainScreen ms = App.Start();
+            App.Load(TestData.Mode5(TestData.Dir("overlap"), 8, 0));
+            ToolStripMenuItem item = App.Field<ToolStripMenuItem>(ms, "overlappedToolStripMenuItem");
+
+            App.Run(() => item.PerformClick());
+            Assert.True(DataFile.header.td_overlapped);
+            Assert.Equal(22u, DataFile.header.num_rec);                 // 8 / 2 * 6 - 2
+            Assert.Equal(22, DataFile.xRMS.Length);
+            Assert.Equal(0.35, DataFile.xRMS[10], 1);
+
+            App.Run(() => item.PerformClick());
+            Assert.False(DataFile.header.td_overlapped);
+            Assert.Equal(8u, DataFile.header.num_rec);
+        }
+
+        [Fact]
+        public void RegisterWritesTheLicenceRequestFile()
+        {
+            App.Start();
+            string request = Path.Combine(TestData.Dir("register"), Constants.REQUEST_FILENAME);
+
+            Assert.True(appKey.make_request("L-1", "ACME", "a@b.c", request));
+
+            string[] lines = File.ReadAllLines(request);
+            Assert.Equal(new[] { "L-1", "ACME", "a@b.c", Environment.MachineName }, lines.Skip(1).Take(4));
+            Assert.Equal(64, lines[5].Length);                          // SHA-256 of the volume serial
+            Assert.False(appKey.validate(Path.Combine(App.Dir, Constants.KEY_FILENAME)));
+        }
+    }
+}
