@@ -88,7 +88,7 @@ namespace NewInfoCenterApp
 
                 case 2:
                     portStr = Configuration.config.lp2_cont_port;
-                    contLP.verF = Configuration.config.lp1_Ver;
+                    contLP.verF = Configuration.config.lp2_Ver;
                     break;
             }
 
@@ -2638,7 +2638,7 @@ namespace NewInfoCenterApp
                 contLP.uploadStatus = DataFile.Write_raw_data_file(contLP.upload_fname, rxStr, fileType, contLP.lpNum, false);
 
                 if (contLP.uploadStatus > 0)
-                    contLP.uploadStatus = DataProc.Reduce_data_file(NewInfoCenterApp.Proc.newDatFileName, rxStr, portStr, fileType, contLP.lpNum);      // does a curvefit for Reduced data
+                    contLP.uploadStatus = DataProc.Reduce_data_file(contLP.lpNum == 1 ? NewInfoCenterApp.Proc.newLp1DatFileName : NewInfoCenterApp.Proc.newLp2DatFileName, rxStr, contLP.lpStr, fileType, contLP.lpNum);      // does a curvefit for Reduced data
             }
             else
             {

@@ -1391,6 +1391,7 @@ namespace NewInfoCenterApp
                             }
                             if (ToolBox.isByteBitSet(sensors, 32))
                             {
+                                sensors &= 0xDF;    // the press is taken, so the auto states do not see it again
                                 Logging.Log(lpStr + " Exiting Manual Mode");
                                 MainScreen.UpdateMainLabel(promptStr, "Returning to Auto Mode");
                                 cont.Queue_Cont_Command(0xE6);

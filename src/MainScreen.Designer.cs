@@ -379,6 +379,7 @@ namespace NewInfoCenterApp
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "MainScreen";
             this.Load += new System.EventHandler(this.MainScreen_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainScreen_FormClosing);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.LP1GroupBox.ResumeLayout(false);

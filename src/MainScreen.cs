@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using ChartDirector;
 
@@ -70,6 +71,23 @@ namespace NewInfoCenterApp
 
             if (File.Exists(Configuration.config.dataFileName))
                 DataFile.GetLastDataSet();
+
+            /* the load ports and the offload watcher; they write this window's labels */
+            new Thread(() => Proc.ProcProcess(this)) { IsBackground = true }.Start();
+            new Thread(() => ProcessFlag.Proc(this)) { IsBackground = true }.Start();
+        }
+
+        /* LEDs off and ports closed before the program ends */
+        private void MainScreen_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (Proc.lp1 != null && Proc.lp2 != null)
+            {
+                Proc.lp1.state = LP_STATE.SHUTDOWN;
+                Proc.lp2.state = LP_STATE.SHUTDOWN;
+                for (int i = 0; i < 100 && (Proc.lp1.state != LP_STATE.SHUTDOWN_2 || Proc.lp2.state != LP_STATE.SHUTDOWN_2); i++)
+                    Thread.Sleep(100);
+            }
+            processProcRunning = false;
         }
 
         /* The licence key gci.key beside the program; the check uses a Windows volume call, so a failure leaves it unregistered */

@@ -62,8 +62,8 @@ namespace NewInfoCenterApp
         {
             string csv = Path.Combine(Configuration.config.csvPath, lpStr, "File_Ready.txt");
 
-            // The check uses configuration dataFileName, so both ports see the same file.
-            if (File.Exists(Configuration.config.dataFileName))
+            // The data counts as offloaded once the port's File_Ready.txt has been taken away.
+            if (!File.Exists(csv))
                 return true;
             else return false;
         }

@@ -18,10 +18,15 @@ namespace NewInfoCenterApp.Tests
 
         public static MainScreen Start()
         {
-            if (Program.mainScreen != null) return Program.mainScreen;
+            if (Program.mainScreen != null && !Program.mainScreen.IsDisposed) return Program.mainScreen;
 
             foreach (string f in new[] { "Settings.cfg", "System.cfg", "bclOpts.cfg", "graphOpts.cfg", Constants.KEY_FILENAME })
                 File.Delete(Path.Combine(Dir, f));
+            // the load ports' links, as an operator would set them, point at the device stand-in
+            if (Device.Dir == null) Device.Start();
+            File.WriteAllLines(Path.Combine(Dir, "Settings.cfg"), new[] { "[COM]", "tool_sn=T1",
+                "lp1_spc=" + Path.Combine(Device.Dir, "lp1_spc"), "lp1_control=" + Path.Combine(Device.Dir, "lp1_control"),
+                "lp2_spc=" + Path.Combine(Device.Dir, "lp2_spc"), "lp2_control=" + Path.Combine(Device.Dir, "lp2_control") });
 
             ManualResetEvent shown = new ManualResetEvent(false);
             Thread ui = new Thread(() =>
@@ -92,7 +97,8 @@ namespace NewInfoCenterApp.Tests
                         if (f is MainScreen || !f.Visible || b == null) continue;
                         if (fileName != null)
                             Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-                        b.PerformClick();
+                        if (f.InvokeRequired) f.BeginInvoke(new Action(b.PerformClick));     // the port dialogs run on their own threads
+                        else b.PerformClick();
                         return true;
                     }
                     return false;
@@ -110,6 +116,16 @@ namespace NewInfoCenterApp.Tests
                 yield return k;
                 foreach (Control d in Controls(k)) yield return d;
             }
+        }
+
+        public static void WaitUntil(Func<bool> condition, int seconds, string what)
+        {
+            for (int i = 0; i < seconds * 10; i++)
+            {
+                if (condition()) return;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException(what);
         }
 
         public static void Close(Form f)

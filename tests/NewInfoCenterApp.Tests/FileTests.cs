@@ -95,6 +95,24 @@ namespace NewInfoCenterApp.Tests
         }
 
         [Fact]
+        public void DebugFilesCollectTheSettingsAndTodaysFiles()
+        {
+            App.Start();
+            App.WaitUntil(() => Proc.lp1 != null && Proc.lp2 != null, 30, "ports");
+            TestData.Vib(Configuration.config.reducedPath, 4, 5, 0);
+            string old = Path.Combine(Configuration.config.debugPath, "old.txt");
+            File.WriteAllText(old, "");
+
+            App.Begin(DataFile.Create_debug_files);
+            App.Answer("OK");                                          // "clear the folder?"
+            App.Answer("OK");                                          // "Debug Files have been copied."
+
+            Assert.False(File.Exists(old));
+            foreach (string f in new[] { "settings.cfg", "system.cfg", "T4.VIB" })
+                Assert.True(File.Exists(Path.Combine(Configuration.config.debugPath, f)), f);
+        }
+
+        [Fact]
         public void OverlappedRecordsRecalculateSixRecordsASecond()
         {
             MainScreen ms = App.Start();

@@ -84,6 +84,35 @@ namespace NewInfoCenterApp.Tests
             return name;
         }
 
+        /* a recording as the tool stores it: its text header, zero padding to a 64-byte page, then a tag and
+           0xF9 samples with X, Y, Z packed as 10-bit counts */
+        public static string Recording(string dir, int samples)
+        {
+            string name = Path.Combine(dir, "recording.bin");
+            string[] lines = {
+                "Creator=\"Test Tool Vibration Test S/N".PadRight(37) + "012 \"", "Type=\"Raw Time Domain\"", "Date=\"2023-04-05 13:45:01\"", "Comment=\"\"",
+                "Identifier=\"Firmware v7.9\"", "Amp. Thresh=\"0x0003\"", "Channels=\"3\"", "Rate=\"512\"", "Data:Struct=\"F9 XYZ\"",
+                "Data:Prescale Multiplier=\"0x0040\"", "Data:Transform=\"X:((X*1000*5/1024)-0x09C4)/0x01F4\"",
+                "Data:Transform=\"Y:((Y*1000*5/1024)-0x09C4)/0x01F4\"", "Data:Transform=\"Z:((Z*1000*5/1024)-0x09C4)/0x01F4\"", "" };
+            using (BinaryWriter w = new BinaryWriter(File.Create(name)))
+            {
+                byte[] header = System.Text.Encoding.ASCII.GetBytes(string.Join("\n", lines) + "\n");
+                w.Write(header);
+                w.Write(new byte[(64 - header.Length % 64) % 64]);
+                for (int s = 0; s < samples; s++)
+                {
+                    if (s == 700)
+                    {
+                        w.Write((byte)0xF3);
+                        w.Write(System.Text.Encoding.ASCII.GetBytes("TAG-A".PadRight(16, '\0') + new string('\0', 7)));
+                    }
+                    w.Write((byte)0xF9);
+                    w.Write((uint)((Count(X(s)) >> 6 << 2) | (Count(Y(s)) >> 6 << 12) | (Count(Z(s)) >> 6 << 22)));
+                }
+            }
+            return name;
+        }
+
         /* raw count of a sample in g, as the tool stores it (10-bit count << 6, offset 2500 mV, 500 mV/g) */
         public static ushort Count(double g)
         {

@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using NewInfoCenterApp;
+using Xunit;
+
+namespace NewInfoCenterApp.Tests
+{
+    /* Both load ports, started by the main window, against the device stand-in. LP1 holds a carrier with the tool; LP2 is empty. */
+    public class LoadPortTests
+    {
+        static void WaitState(LoadPort lp, LP_STATE state, int seconds = 40)
+        {
+            App.WaitUntil(() => lp.state == state, seconds, lp.lpStr + " " + state + " (is " + lp.state + ")");
+        }
+
+        static LoadPort Port(int n)
+        {
+            App.Start();
+            App.WaitUntil(() => Proc.lp1 != null && Proc.lp2 != null, 30, "ports");
+            return n == 1 ? Proc.lp1 : Proc.lp2;
+        }
+
+        static string Label(System.Windows.Forms.Label l)
+        {
+            return App.Run(() => l.Text);
+        }
+
+        [Fact]
+        public void BothPortsStartAndShowTheirReadyStates()
+        {
+            LoadPort lp1 = Port(1), lp2 = Port(2);
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+            WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+
+            Assert.Equal(new byte[] { 0, 0, 0x56, 0x78 }, lp1.MAC_Address);
+            App.WaitUntil(() => Label(lp1.promptStr) == "LP1 Ready for Unload" && Label(lp2.promptStr) == "LP2 Ready for Load", 10, "labels");
+            Assert.StartsWith("SN 0012 - Battery Voltage: 8.20 V", Label(lp1.batStatStr));
+        }
+
+        [Fact]
+        public void LoadAndUnloadHandOffs()
+        {
+            LoadPort lp2 = Port(2);
+            WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+
+            Device.Send("lp2 load");
+            try
+            {
+                WaitState(lp2, LP_STATE.LOAD_COMPLETE_2);
+                WaitState(lp2, LP_STATE.READY_FOR_UNLOAD);             // the tool in the carrier identified
+                Assert.Equal(new byte[] { 0, 0, 0x12, 0x34 }, lp2.MAC_Address);
+            }
+            finally
+            {
+                int mark = Device.Mark();
+                Device.Send("lp2 unload");
+                Device.WaitFor("lp2 cont A1", mark);                   // the tool told to start recording
+                WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+            }
+        }
+
+        [Fact]
+        public void UploadedRecordingIsConvertedAndItsReadyFlagDrivesTheDataLed()
+        {
+            LoadPort lp2 = Port(2);
+            WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+            string flag = Path.Combine(Configuration.config.csvPath, "LP2", "File_Ready.txt");
+            File.Delete(flag);
+
+            Device.Send("lp2 upload " + TestData.Recording(TestData.Dir("recording"), 2560));
+            int mark = Device.Mark();
+            Device.Send("lp2 load");
+            try
+            {
+                Device.WaitFor("lp2 cont C8 39 39 39 39", mark, 90);  // converted, then deleted on the tool
+                WaitState(lp2, LP_STATE.READY_FOR_UNLOAD);
+                System.Threading.Thread.Sleep(2000);
+                Assert.False(Device.Seen("lp2 cont E2 00 03", mark));  // the data LED stays on while the flag is there
+
+                string vib = Configuration.config.dataFileName;
+                Assert.StartsWith(Path.Combine(Configuration.config.reducedPath, "M0012_20230405_134501_"), vib);
+                Assert.EndsWith("-2.VIB", vib);
+                Assert.True(File.Exists(Path.Combine(Configuration.config.csvPath, "LP2", "Muratec", Path.GetFileNameWithoutExtension(vib) + ".CSV")));
+                Assert.True(File.Exists(flag));
+                App.WaitUntil(() => App.Run(() => DataFile.currentFileName) == Path.GetFileName(vib), 10, "file shown");
+                Assert.InRange(DataFile.xRMS[2], 0.3, 0.4);            // the recording's 0.5 g sine
+
+                mark = Device.Mark();
+                File.Delete(flag);                                     // taken away by the consumer
+                Device.WaitFor("lp2 cont E2 00 03", mark, 10);         // data LED off
+            }
+            finally
+            {
+                Device.Send("lp2 unload");
+                WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+            }
+        }
+
+        [Fact]
+        public void EstopStopsThePortUntilReleased()
+        {
+            LoadPort lp1 = Port(1);
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+
+            Device.Send("lp1 estop");
+            WaitState(lp1, LP_STATE.ESTOP);
+            App.WaitUntil(() => Label(lp1.promptStr) == "ESTOP Switch Active", 10, "ESTOP label");
+
+            Device.Send("lp1 release");
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+        }
+
+        [Fact]
+        public void ErrorDialogRetryResumesThePort()
+        {
+            LoadPort lp1 = Port(1);
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+
+            Device.Send("lp1 spcerror");
+            WaitState(lp1, LP_STATE.SPC_ERROR);
+            App.Answer("Retry");
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+        }
+
+        [Fact]
+        public void ManualModeFromTheErrorDialogAndBackToAuto()
+        {
+            LoadPort lp1 = Port(1);
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+
+            Device.Send("lp1 spcerror");
+            App.Answer("Manual Mode");
+            App.Answer("Yes");
+            WaitState(lp1, LP_STATE.MANUAL);
+
+            System.Threading.Thread.Sleep(1500);                       // manual mode looks at the button after its first second
+            Device.Send("lp1 button");                                 // the AUTO/MAN button
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+            System.Threading.Thread.Sleep(1000);
+            Assert.Equal(LP_STATE.READY_FOR_UNLOAD, lp1.state);        // no second prompt
+        }
+
+        [Fact]
+        public void ClosingTheWindowShutsBothPortsDown()
+        {
+            LoadPort lp1 = Port(1), lp2 = Port(2);
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+            int mark = Device.Mark();
+
+            App.Close(Program.mainScreen);
+
+            Assert.Equal(LP_STATE.SHUTDOWN_2, lp1.state);
+            Assert.Equal(LP_STATE.SHUTDOWN_2, lp2.state);
+            Assert.False(lp1.cont_port.IsOpen || lp2.spc_port.IsOpen);
+            Device.WaitFor("lp1 cont E3 03 CF 30", mark, 1);           // LEDs off
+            Device.WaitFor("lp2 cont E3 03 CF 30", mark, 1);
+            Port(1);                                                   // the next tests start the program again
+        }
+    }
+}
