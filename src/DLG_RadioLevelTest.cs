@@ -13,7 +13,10 @@ namespace NewInfoCenterApp
             InitializeComponent();
             int rxSel = 1;
 
-            while (true)
+            // Polls on a timer beside the form, every 100 ms, and stops with the form.
+            System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer();
+            poll.Interval = 100;
+            poll.Tick += delegate
             {
 
                 if (stopEnergy_button.Visible)
@@ -21,13 +24,13 @@ namespace NewInfoCenterApp
                     if (Proc.lp1.cont.state == CONT_STATE.IDLE)
                     {
                         updateChannelLevels(1);
-                        Proc.lp1.cont.QueueInsert(239);
+                        Proc.lp1.cont.QueueInsert(232);
                     }
                     Thread.Sleep(100);
                     if (Proc.lp1.cont.state == CONT_STATE.IDLE && Proc.lp2.cont.state == CONT_STATE.IDLE)
                     {
                         updateChannelLevels(2);
-                        Proc.lp2.cont.QueueInsert(239);
+                        Proc.lp2.cont.QueueInsert(232);
                     }
                 }
                 if (stopRadio_button.Visible)
@@ -37,7 +40,7 @@ namespace NewInfoCenterApp
                         if (Proc.lp1.cont.state == CONT_STATE.IDLE)
                         {
                             updateRadioLevels(1);
-                            Proc.lp1.cont.QueueInsert(232);
+                            Proc.lp1.cont.QueueInsert(239);
                             rxSel = 2;
                         }
                     }
@@ -46,13 +49,14 @@ namespace NewInfoCenterApp
                         if (Proc.lp1.cont.state == CONT_STATE.IDLE && Proc.lp2.cont.state == CONT_STATE.IDLE)
                         {
                             updateRadioLevels(2);
-                            Proc.lp2.cont.QueueInsert(232);
+                            Proc.lp2.cont.QueueInsert(239);
                             rxSel = 1;
                         }
                     }
                 }
-                Thread.Sleep(100);
-            }
+            };
+            poll.Start();
+            FormClosed += delegate { poll.Stop(); };
         }
 
         /// <summary>

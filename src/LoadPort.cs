@@ -121,8 +121,8 @@ namespace NewInfoCenterApp
         public string errorStr;
         public int errorResponse;
         public int dlgResponse;
-        public int[] chLevel;
-        public int[] chLevelTest;
+        public int[] chLevel = new int[16];
+        public int[] chLevelTest = new int[12];
         public int sdVer;
         public byte radioVer;
         public bool dataWaiting;

@@ -35,6 +35,9 @@ namespace NewInfoCenterApp
             this.debugFilesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.overlappedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.e84DebugToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.radioLevelTestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.registerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fileNameToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -71,6 +74,7 @@ namespace NewInfoCenterApp
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
             this.viewToolStripMenuItem,
+            this.toolsToolStripMenuItem,
             this.helpToolStripMenuItem,
             this.fileNameToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
@@ -142,6 +146,26 @@ namespace NewInfoCenterApp
             this.registerToolStripMenuItem.Name = "registerToolStripMenuItem";
             this.registerToolStripMenuItem.Text = "&Register...";
             this.registerToolStripMenuItem.Click += new System.EventHandler(this.registerToolStripMenuItem_Click);
+            // 
+            // toolsToolStripMenuItem
+            // 
+            this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.e84DebugToolStripMenuItem,
+            this.radioLevelTestToolStripMenuItem});
+            this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
+            this.toolsToolStripMenuItem.Text = "&Tools";
+            // 
+            // e84DebugToolStripMenuItem
+            // 
+            this.e84DebugToolStripMenuItem.Name = "e84DebugToolStripMenuItem";
+            this.e84DebugToolStripMenuItem.Text = "&E84 Debug...";
+            this.e84DebugToolStripMenuItem.Click += new System.EventHandler(this.e84DebugToolStripMenuItem_Click);
+            // 
+            // radioLevelTestToolStripMenuItem
+            // 
+            this.radioLevelTestToolStripMenuItem.Name = "radioLevelTestToolStripMenuItem";
+            this.radioLevelTestToolStripMenuItem.Text = "&Radio Level Test...";
+            this.radioLevelTestToolStripMenuItem.Click += new System.EventHandler(this.radioLevelTestToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
             // 
@@ -402,6 +426,9 @@ namespace NewInfoCenterApp
         private System.Windows.Forms.ToolStripMenuItem debugFilesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem overlappedToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem e84DebugToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem radioLevelTestToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem registerToolStripMenuItem;
         public System.Windows.Forms.ToolStripMenuItem fileNameToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;

@@ -389,6 +389,23 @@ namespace NewInfoCenterApp
             }
         }
 
+        /* The dialog stops both ports' E84 hand-offs; they return to automatic operation after it */
+        private void e84DebugToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DLG_E84Debug dlg = new DLG_E84Debug();
+            dlg.ShowDialog();
+            dlg.Dispose();
+            Proc.lp1.state = LP_STATE.STARTUP_2;
+            Proc.lp2.state = LP_STATE.STARTUP_2;
+        }
+
+        private void radioLevelTestToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DLG_RadioLevelTest dlg = new DLG_RadioLevelTest();
+            dlg.ShowDialog();
+            dlg.Dispose();
+        }
+
         /* Writes the licence request file beside the program */
         private void registerToolStripMenuItem_Click(object sender, EventArgs e)
         {
