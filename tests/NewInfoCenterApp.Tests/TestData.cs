@@ -62,15 +62,21 @@ namespace NewInfoCenterApp.Tests
             return name;
         }
 
+        /* the 14 text lines that begin a recording of the tool (serial 012, 2023-04-05 13:45:01, firmware 7.9, calibration 2500 mV / 500 mV/g) */
+        static string[] ToolHeader()
+        {
+            return new[] {
+                "Creator=\"Test Tool Vibration Test S/N".PadRight(37) + "012 \"", "Type=\"Raw Time Domain\"", "Date=\"2023-04-05 13:45:01\"", "Comment=\"\"",
+                "Identifier=\"Firmware v7.9\"", "Amp. Thresh=\"0x0003\"", "Channels=\"3\"", "Rate=\"512\"", "Data:Struct=\"F9 XYZ\"",
+                "Data:Prescale Multiplier=\"0x0040\"", "Data:Transform=\"X:((X*1000*5/1024)-0x09C4)/0x01F4\"",
+                "Data:Transform=\"Y:((Y*1000*5/1024)-0x09C4)/0x01F4\"", "Data:Transform=\"Z:((Z*1000*5/1024)-0x09C4)/0x01F4\"", "" };
+        }
+
         /* a legacy VibPlot file: the tool's 14 text lines, then X, Y, Z raw counts of each sample */
         public static string VibPlot(string dir, int samples)
         {
             string name = Path.Combine(dir, "legacy.vib");
-            string[] lines = {
-                "Creator=\"Test Tool Vibration Test S/N".PadRight(37) + "012 \"", "Model=\"test\"", "Date=\"2023-04-05 13:45:01\"", "Comment=\"\"",
-                "Identifier=\"Firmware v7.9\"", "Amp. Thresh=\"0x0003\"", "Channels=\"3\"", "Rate=\"512\"", "Format=\"binary\"",
-                "Data:Prescale Multiplier=\"0x0040\"", "Data:Transform=\"X:((X*1000*5/1024)-0x09C4)/0x01F4\"",
-                "Data:Transform=\"Y:((Y*1000*5/1024)-0x09C4)/0x01F4\"", "Data:Transform=\"Z:((Z*1000*5/1024)-0x09C4)/0x01F4\"", "" };
+            string[] lines = ToolHeader();
             using (BinaryWriter w = new BinaryWriter(File.Create(name)))
             {
                 foreach (string l in lines) w.Write(System.Text.Encoding.ASCII.GetBytes(l + "\n"));
@@ -89,11 +95,7 @@ namespace NewInfoCenterApp.Tests
         public static string Recording(string dir, int samples)
         {
             string name = Path.Combine(dir, "recording.bin");
-            string[] lines = {
-                "Creator=\"Test Tool Vibration Test S/N".PadRight(37) + "012 \"", "Type=\"Raw Time Domain\"", "Date=\"2023-04-05 13:45:01\"", "Comment=\"\"",
-                "Identifier=\"Firmware v7.9\"", "Amp. Thresh=\"0x0003\"", "Channels=\"3\"", "Rate=\"512\"", "Data:Struct=\"F9 XYZ\"",
-                "Data:Prescale Multiplier=\"0x0040\"", "Data:Transform=\"X:((X*1000*5/1024)-0x09C4)/0x01F4\"",
-                "Data:Transform=\"Y:((Y*1000*5/1024)-0x09C4)/0x01F4\"", "Data:Transform=\"Z:((Z*1000*5/1024)-0x09C4)/0x01F4\"", "" };
+            string[] lines = ToolHeader();
             using (BinaryWriter w = new BinaryWriter(File.Create(name)))
             {
                 byte[] header = System.Text.Encoding.ASCII.GetBytes(string.Join("\n", lines) + "\n");
