@@ -66,6 +66,7 @@ namespace NewInfoCenterApp.Tests
             WaitState(lp2, LP_STATE.READY_FOR_LOAD);
             string flag = Path.Combine(Configuration.config.csvPath, "LP2", "File_Ready.txt");
             File.Delete(flag);
+            App.WaitUntil(() => !lp2.dataWaiting, 5, "no data waiting");     // a flag left from before is taken away
 
             Device.Send("lp2 upload " + TestData.Recording(TestData.Dir("recording"), 2560));
             int mark = Device.Mark();
