@@ -69,13 +69,10 @@ namespace NewInfoCenterApp.Tests
         public static Form Open(ToolStripItem item, string formType)
         {
             Start().BeginInvoke(new Action(item.PerformClick));
-            for (int i = 0; i < 300; i++)
-            {
-                Form f = Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == formType && x.Visible));
-                if (f != null) return f;
-                Thread.Sleep(100);
-            }
-            throw new TimeoutException(formType + " did not open");
+            Form f = null;
+            WaitUntil(() => (f = Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == formType && x.Visible))) != null,
+                30, formType + " did not open");
+            return f;
         }
 
         /* runs a menu entry's action, which may open dialogs, without waiting for it */
@@ -87,26 +84,20 @@ namespace NewInfoCenterApp.Tests
         /* answers the dialog that is open: types fileName into a file dialog, then clicks the button */
         public static void Answer(string button, string fileName = null)
         {
-            for (int i = 0; i < 300; i++)
+            WaitUntil(() => Run(() =>
             {
-                bool done = Run(() =>
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        Button b = Controls(f).OfType<Button>().FirstOrDefault(x => x.Text == button && x.Visible);
-                        if (f is MainScreen || !f.Visible || b == null) continue;
-                        if (fileName != null)
-                            Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-                        if (f.InvokeRequired) f.BeginInvoke(new Action(b.PerformClick));     // the port dialogs run on their own threads
-                        else b.PerformClick();
-                        return true;
-                    }
-                    return false;
-                });
-                if (done) return;
-                Thread.Sleep(100);
-            }
-            throw new TimeoutException("no dialog with " + button);
+                    Button b = Controls(f).OfType<Button>().FirstOrDefault(x => x.Text == button && x.Visible);
+                    if (f is MainScreen || !f.Visible || b == null) continue;
+                    if (fileName != null)
+                        Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                    if (f.InvokeRequired) f.BeginInvoke(new Action(b.PerformClick));     // the port dialogs run on their own threads
+                    else b.PerformClick();
+                    return true;
+                }
+                return false;
+            }), 30, "no dialog with " + button);
         }
 
         static System.Collections.Generic.IEnumerable<Control> Controls(Control c)
