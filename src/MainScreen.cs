@@ -164,7 +164,7 @@ namespace NewInfoCenterApp
             bclTags = false;
         }
 
-        private static void showGraph(Form f)
+        private static void showModal(Form f)
         {
             f.ShowDialog();
             f.Dispose();
@@ -173,28 +173,28 @@ namespace NewInfoCenterApp
         private void tdFFTMenuItem_Click(object sender, EventArgs e)
         {
             tdGraphRedType = (byte)((ToolStripItem)sender).Tag;
-            showGraph(new frmTDwFFT());
+            showModal(new frmTDwFFT());
         }
 
         private void waterfallMenuItem_Click(object sender, EventArgs e)
         {
             waterfallGraphType = (byte)((ToolStripItem)sender).Tag;
-            showGraph(new frmWaterfall());
+            showModal(new frmWaterfall());
         }
 
         private void tdFFTTestToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            showGraph(new frmTDwFFT_Test());
+            showModal(new frmTDwFFT_Test());
         }
 
         private void waterfallTestToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            showGraph(new frmWaterfall_Test());
+            showModal(new frmWaterfall_Test());
         }
 
         private void spectrogramToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            showGraph(new frmSpectrogram_Test());
+            showModal(new frmSpectrogram_Test());
         }
 
         /* Share of records below the three limits of the chart's measure, in the statistics colour */
@@ -392,18 +392,14 @@ namespace NewInfoCenterApp
         /* The dialog stops both ports' E84 hand-offs; they return to automatic operation after it */
         private void e84DebugToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DLG_E84Debug dlg = new DLG_E84Debug();
-            dlg.ShowDialog();
-            dlg.Dispose();
+            showModal(new DLG_E84Debug());
             Proc.lp1.state = LP_STATE.STARTUP_2;
             Proc.lp2.state = LP_STATE.STARTUP_2;
         }
 
         private void radioLevelTestToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DLG_RadioLevelTest dlg = new DLG_RadioLevelTest();
-            dlg.ShowDialog();
-            dlg.Dispose();
+            showModal(new DLG_RadioLevelTest());
         }
 
         /* Writes the licence request file beside the program */
