@@ -26,7 +26,6 @@ namespace NewInfoCenterApp
                         updateChannelLevels(1);
                         Proc.lp1.cont.QueueInsert(232);
                     }
-                    Thread.Sleep(100);
                     if (Proc.lp1.cont.state == CONT_STATE.IDLE && Proc.lp2.cont.state == CONT_STATE.IDLE)
                     {
                         updateChannelLevels(2);
@@ -144,7 +143,7 @@ namespace NewInfoCenterApp
         }
 
 
-        private void updateChannelLevels(int lp)
+        public void updateChannelLevels(int lp)
         {
             // Only lp 1 or 2 updates anything; row lp-1 holds that unit's sixteen boxes. Each box
             // shows the reading with a leading minus, so chLevel[3] = 72 shows "-72". chLevel must

@@ -3101,8 +3101,7 @@ namespace NewInfoCenterApp
 
         /// <summary>
         /// Copies the current data file to newFname, replacing it. For mode 5 it also copies each
-        /// companion file that exists. Companion copies do not overwrite, so an existing target
-        /// throws.
+        /// companion file that exists, replacing the target's companions too.
         /// </summary>
         public static void saveFileAs(string newFname)
         {
@@ -3125,33 +3124,33 @@ namespace NewInfoCenterApp
                 string cName = rawFName.Substring(0, rawFName.Length - 3) + "FFT";
                 string nName = newRawFName.Substring(0, newRawFName.Length - 3) + "FFT";
                 if (File.Exists(cName))
-                    File.Copy(cName, nName);
+                    File.Copy(cName, nName, true);
 
                 cName = rawFName.Substring(0, rawFName.Length - 3) + "DAT";
                 nName = newRawFName.Substring(0, newRawFName.Length - 3) + "DAT";
                 if (File.Exists(cName))
-                    File.Copy(cName, nName);
+                    File.Copy(cName, nName, true);
 
 
                 cName = rawFName.Substring(0, rawFName.Length - 3) + "txt";
                 nName = newRawFName.Substring(0, newRawFName.Length - 3) + "txt";
                 if (File.Exists(cName))
-                    File.Copy(cName, nName);
+                    File.Copy(cName, nName, true);
 
                 cName = rawFName.Substring(0, rawFName.Length - 3) + "RMS";
                 nName = newRawFName.Substring(0, newRawFName.Length - 3) + "RMS";
                 if (File.Exists(cName))
-                    File.Copy(cName, nName);
+                    File.Copy(cName, nName, true);
 
                 cName = rawFName.Substring(0, rawFName.Length - 3) + "RAW";
                 nName = newRawFName.Substring(0, newRawFName.Length - 3) + "RAW";
                 if (File.Exists(cName))
-                    File.Copy(cName, nName);
+                    File.Copy(cName, nName, true);
 
                 cName = rawFName.Substring(0, rawFName.Length - 4) + "-Legacy.DAT";
                 nName = newRawFName.Substring(0, newRawFName.Length - 4) + "-Legacy.DAT";
                 if (File.Exists(cName))
-                    File.Copy(cName, nName);
+                    File.Copy(cName, nName, true);
             }
         }
 

@@ -721,6 +721,7 @@ namespace NewInfoCenterApp
 
                     if (ToolBox.isByteBitSet(sensors, 32))                      // if 'manual button' has been pressed
                     {
+                        sensors &= 0xDF;    // the press is taken, so it does not reopen the prompt
                         MainScreen.UpdateMainLabel(sysStatStr, " ");
                         MainScreen.UpdateMainLabel(contStatStr, " ");
                         state = LP_STATE.ALLOW_MANUAL_MODE;
@@ -906,6 +907,7 @@ namespace NewInfoCenterApp
 
                         if (ToolBox.isByteBitSet(sensors, 32))
                         {
+                            sensors &= 0xDF;
                             state = LP_STATE.ALLOW_MANUAL_MODE;
                             return_state = LP_STATE.READY_UNLOAD_1;
                             Proc.ProcManualDlg(this);
@@ -1159,6 +1161,7 @@ namespace NewInfoCenterApp
                         {
                             if (ToolBox.isByteBitSet(sensors, 32))
                             {
+                                sensors &= 0xDF;
                                 state = LP_STATE.ALLOW_MANUAL_MODE;
                                 return_state = LP_STATE.READY_LOAD_1;
                                 Proc.ProcManualDlg(this);

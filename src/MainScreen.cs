@@ -70,21 +70,22 @@ namespace NewInfoCenterApp
             checkKey();
 
             if (File.Exists(Configuration.config.dataFileName))
-                DataFile.GetLastDataSet();
+                loadDataFile();
 
             /* the load ports and the offload watcher; they write this window's labels */
             new Thread(() => Proc.ProcProcess(this)) { IsBackground = true }.Start();
             new Thread(() => ProcessFlag.Proc(this)) { IsBackground = true }.Start();
         }
 
-        /* LEDs off and ports closed before the program ends */
+        /* LEDs off and ports closed before the program ends; a disabled port has no links to shut down */
         private void MainScreen_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (Proc.lp1 != null && Proc.lp2 != null)
             {
-                Proc.lp1.state = LP_STATE.SHUTDOWN;
-                Proc.lp2.state = LP_STATE.SHUTDOWN;
-                for (int i = 0; i < 100 && (Proc.lp1.state != LP_STATE.SHUTDOWN_2 || Proc.lp2.state != LP_STATE.SHUTDOWN_2); i++)
+                LoadPort[] running = Array.FindAll(new LoadPort[] { Proc.lp1, Proc.lp2 }, lp => lp.state != LP_STATE.DISABLED);
+                foreach (LoadPort lp in running)
+                    lp.state = LP_STATE.SHUTDOWN;
+                for (int i = 0; i < 100 && Array.Exists(running, lp => lp.state != LP_STATE.SHUTDOWN_2); i++)
                     Thread.Sleep(100);
             }
             processProcRunning = false;
@@ -327,11 +328,35 @@ namespace NewInfoCenterApp
             dlg.Filter = "Vibration Data Files (*.VIB)|*.VIB;*.vib|All Files (*.*)|*.*";
             if (dlg.ShowDialog() == DialogResult.OK)
             {
+                /* the new name is kept only once it has loaded; else the previous file is shown again */
+                string previous = Configuration.config.dataFileName;
                 Configuration.config.dataFileName = dlg.FileName;
-                Configuration.SaveCurrentConfiguration();
-                DataFile.GetLastDataSet();
+                if (loadDataFile())
+                    Configuration.SaveCurrentConfiguration();
+                else
+                {
+                    Configuration.config.dataFileName = previous;
+                    if (File.Exists(previous))
+                        loadDataFile();
+                }
             }
             dlg.Dispose();
+        }
+
+        /* Loads config.dataFileName; a file the reader cannot read is logged and reported, and gives false */
+        private static bool loadDataFile()
+        {
+            try
+            {
+                DataFile.GetLastDataSet();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logging.Log("File read error: " + Configuration.config.dataFileName + " - " + ex.ToString());
+                new DLG_Error("File Error", "Unable to read file " + Configuration.config.dataFileName, MessageBoxButtons.OK).ShowDialog();
+                return false;
+            }
         }
 
         private void importToolStripMenuItem_Click(object sender, EventArgs e)
@@ -351,7 +376,19 @@ namespace NewInfoCenterApp
             dlg.FileName = DataFile.currentFileName;
             dlg.Filter = "Vibration Data Files (*.VIB)|*.VIB";
             if (dlg.ShowDialog() == DialogResult.OK)
-                DataFile.saveFileAs(dlg.FileName);
+            {
+                try
+                {
+                    /* the loaded file is not copied onto itself */
+                    if (Path.GetFullPath(dlg.FileName) != Path.GetFullPath(Configuration.config.dataFileName))
+                        DataFile.saveFileAs(dlg.FileName);
+                }
+                catch (Exception ex)
+                {
+                    Logging.Log("File save error: " + dlg.FileName + " - " + ex.ToString());
+                    new DLG_Error("File Error", "Unable to save file " + dlg.FileName, MessageBoxButtons.OK).ShowDialog();
+                }
+            }
             dlg.Dispose();
         }
 

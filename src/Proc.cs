@@ -99,10 +99,13 @@ namespace NewInfoCenterApp
                         lp1.state = LP_STATE.INIT;
                         lp2.state = LP_STATE.INIT;
 
-                        // ShowDialog blocks this loop, so neither port is processed until the
-                        // operator presses OK.
-                        Form f1 = new DLG_Error("ERROR_DLG", "Communications status inducates that the EMO Button may have been Pressed.  System Power is removed while the EMO Button is Pressed.  System is Disabled until EMO Button is Released.  Close all other dialog boxes.  Release EMO Button, then press OK.", MessageBoxButtons.OK);
-                        f1.ShowDialog();
+                        // ShowDialog, run on the main window's UI thread through Invoke, blocks this
+                        // loop, so neither port is processed until the operator presses OK.
+                        ms.Invoke(new Action(() =>
+                        {
+                            Form f1 = new DLG_Error("ERROR_DLG", "Communications status inducates that the EMO Button may have been Pressed.  System Power is removed while the EMO Button is Pressed.  System is Disabled until EMO Button is Released.  Close all other dialog boxes.  Release EMO Button, then press OK.", MessageBoxButtons.OK);
+                            f1.ShowDialog();
+                        }));
 
                         // The abort requests are set only after the operator confirms, and the
                         // sleep lets the serial threads exit before the ports restart from
@@ -151,7 +154,7 @@ namespace NewInfoCenterApp
                     old_lp2c_state = lp2.cont.state;
                     old_lp2s_state = lp2.spc.state;
 
-                    string stateString = string.Format("(M: {0:X2} C:{1:X2} S:{2:X2}", (byte)lp2.state, (byte)lp2.cont.state, (byte)lp2.spc.state);
+                    string stateString = string.Format("(M: {0:X2} C:{1:X2} S:{2:X2})", (byte)lp2.state, (byte)lp2.cont.state, (byte)lp2.spc.state);
                     MainScreen.UpdateMainLabel(lp2.stateStr, stateString);
                 }
 
@@ -234,7 +237,12 @@ namespace NewInfoCenterApp
 
         public static void Update_chanel_levels (byte lNum)
         {
-
+            // The open level dialog shows the port's levels, on the main window's UI thread.
+            ms.BeginInvoke(new Action(() =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is DLG_RadioLevelTest) ((DLG_RadioLevelTest)f).updateChannelLevels(lNum);
+            }));
         }
 
         public static void Update_radio_levels(byte lNum)
@@ -245,22 +253,15 @@ namespace NewInfoCenterApp
         public static void ProcErrorDlg(LoadPort lp)
         {
             lp.errorResponse = 0;
-            Form f1 = new DLG_LPError(lp);
-            // Each dialog runs on its own message loop thread, so the state machine keeps running;
-            // the result comes back through errorResponse or dlgResponse, which are cleared first.
-            Thread t = new Thread(() => Application.Run(f1));
-            t.IsBackground = true;
-            t.Start();
-            while (!t.IsAlive) ;
+            // Each dialog is built and shown modeless on the main window's UI thread, so the state
+            // machine keeps running; the result comes back through errorResponse or dlgResponse,
+            // which are cleared first.
+            ms.BeginInvoke(new Action(() => new DLG_LPError(lp).Show()));
         }
         public static void ProcManualDlg(LoadPort lp)
         {
             lp.dlgResponse = 0;
-            Form f1 = new DLG_LPGoToManual(lp);
-            Thread t = new Thread(() => Application.Run(f1));
-            t.IsBackground = true;
-            t.Start();
-            while (!t.IsAlive);
+            ms.BeginInvoke(new Action(() => new DLG_LPGoToManual(lp).Show()));
 
         }
 

@@ -15,7 +15,7 @@ namespace ChartDirector
 
         public static Array arraySlice(Array a, int startIndex, int len)
         {
-            if (startIndex < 0) startIndex = 0;
+            startIndex = Math.Max(0, Math.Min(startIndex, a.Length));     /* a start past the end gives an empty slice */
             len = Math.Max(0, Math.Min(len, a.Length - startIndex));
             Array r = Array.CreateInstance(a.GetType().GetElementType(), len);
             Array.Copy(a, startIndex, r, 0, len);

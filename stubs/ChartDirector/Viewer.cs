@@ -43,7 +43,7 @@ namespace ChartDirector
         public BaseChart Chart
         {
             get { return chart; }
-            set { chart = value; updateDisplay(); }
+            set { chart = value; ImageMap = null; updateDisplay(); }    /* a new chart starts without the old one's hot spots */
         }
 
         /* areas as <area shape="rect" coords="x1,y1,x2,y2" title="..."> */
@@ -180,6 +180,13 @@ namespace ChartDirector
             }
             currentHotSpot = spot;
             base.OnMouseMove(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            if (currentHotSpot != null && MouseLeaveHotSpot != null) MouseLeaveHotSpot(this, new WinHotSpotEventArgs(currentHotSpot));
+            currentHotSpot = null;
+            base.OnMouseLeave(e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)

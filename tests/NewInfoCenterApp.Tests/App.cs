@@ -92,12 +92,18 @@ namespace NewInfoCenterApp.Tests
                     if (f is MainScreen || !f.Visible || b == null) continue;
                     if (fileName != null)
                         Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-                    if (f.InvokeRequired) f.BeginInvoke(new Action(b.PerformClick));     // the port dialogs run on their own threads
-                    else b.PerformClick();
+                    f.BeginInvoke(new Action(b.PerformClick));     // posted: a click that opens a modal box does not hold this caller
                     return true;
                 }
                 return false;
             }), 30, "no dialog with " + button);
+        }
+
+        /* waits until no dialog is open, then until the UI thread has ended the menu entry's action */
+        public static void Idle()
+        {
+            WaitUntil(() => Run(() => Application.OpenForms.Cast<Form>().All(f => f is MainScreen || !f.Visible)), 30, "dialogs closed");
+            Run(() => 0);
         }
 
         static System.Collections.Generic.IEnumerable<Control> Controls(Control c)

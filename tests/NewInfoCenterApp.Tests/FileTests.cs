@@ -27,6 +27,25 @@ namespace NewInfoCenterApp.Tests
         }
 
         [Fact]
+        public void OpenOfAFileTheReaderCannotReadKeepsThePreviousFile()
+        {
+            MainScreen ms = App.Start();
+            string good = TestData.Vib(TestData.Dir("good"), 4, 5, 0);
+            App.Load(good);
+            string bad = Path.Combine(TestData.Dir("bad"), "bad.VIB");
+            File.WriteAllText(bad, "not a data file, its date bytes are text");
+
+            App.Begin(App.Field<ToolStripMenuItem>(ms, "openToolStripMenuItem").PerformClick);
+            App.Answer("Open", bad);
+            App.Answer("OK");                                          // "Unable to read file"
+            App.Idle();
+
+            Assert.Equal(good, Configuration.config.dataFileName);
+            Assert.Equal(5u, DataFile.header.num_rec);
+            Assert.DoesNotContain(bad, File.ReadAllText(Path.Combine(App.Dir, "Settings.cfg")));
+        }
+
+        [Fact]
         public void ImportConvertsAVibPlotFileIntoAReducedFile()
         {
             App.Start();
@@ -45,18 +64,32 @@ namespace NewInfoCenterApp.Tests
             Assert.Equal(10, Enumerable.Range(0, 77).OrderBy(k => -DataFile.xFFTs[2 * 77 + k]).First());    // 20 Hz
         }
 
-        [Fact]
-        public void SaveAsCopiesTheFileAndItsTimeDomainCompanions()
+        /* File > Save As through its dialog onto name */
+        static void SaveAs(MainScreen ms, string name, params string[] answers)
         {
-            App.Start();
-            App.Load(TestData.Mode5(TestData.Dir("save"), 8, 0));
-            string to = Path.Combine(TestData.Dir("saved"), "copy.VIB");
+            App.Begin(App.Field<ToolStripMenuItem>(ms, "saveAsToolStripMenuItem").PerformClick);
+            App.Answer("Save", name);
+            foreach (string a in answers) App.Answer(a);
+            App.Idle();
+        }
 
-            App.Run(() => DataFile.saveFileAs(to));
+        [Fact]
+        public void SaveAsReplacesAnExistingCopyWithItsCompanionsAndKeepsTheLoadedFile()
+        {
+            MainScreen ms = App.Start();
+            string to = TestData.Mode5(TestData.Dir("saved"), 2, 0);   // an older copy with its own .FFT and .DAT
+            string from = TestData.Mode5(TestData.Dir("save"), 8, 0);
+            App.Load(from);
 
+            SaveAs(ms, to, "OK");                                      // "already exists. Do you want to overwrite it?"
             foreach (string ext in new[] { ".VIB", ".FFT", ".DAT" })
-                Assert.Equal(new FileInfo(Path.ChangeExtension(Configuration.config.dataFileName, ext)).Length,
-                             new FileInfo(Path.ChangeExtension(to, ext)).Length);
+                Assert.Equal(new FileInfo(Path.ChangeExtension(from, ext)).Length, new FileInfo(Path.ChangeExtension(to, ext)).Length);
+
+            SaveAs(ms, from, "OK");                                    // onto the loaded file itself
+            Assert.Equal(new FileInfo(to).Length, new FileInfo(from).Length);
+
+            App.Run(() => Configuration.config.dataFileName = Path.Combine(TestData.Dir("none"), "gone.VIB"));   // no file loaded
+            SaveAs(ms, to, "OK", "OK");                                // the error box, and the program goes on
         }
 
         [Fact]

@@ -37,6 +37,14 @@ namespace NewInfoCenterApp.Tests
             Assert.Equal(0.5, x.getValue(10), 6);
         }
 
+        /* the mouse moved over record i of a reduced chart, then clicked (onClick raises the event the window handles) */
+        static void ClickRecord(WinChartViewer v, int i, string onClick)
+        {
+            MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, ((XYChart)v.Chart).getXCoor(Chart.CTime(DataFile.mainXAxis[i])), 50, 0);
+            foreach (string on in new[] { "OnMouseMove", onClick })
+                typeof(Control).GetMethod(on, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(v, new object[] { at });
+        }
+
         [Fact]
         public void TimeDomainWithFftShowsTheChosenMeasureAndFollowsAClick()
         {
@@ -60,12 +68,7 @@ namespace NewInfoCenterApp.Tests
                     Assert.Equal(Chart.NoValue, x.getValue(513));
 
                     // a click on the reduced chart moves the cursor to the record under the mouse
-                    XYChart c = (XYChart)red.Chart;
-                    int px = c.getXCoor(Chart.CTime(DataFile.mainXAxis[30]));
-                    typeof(Control).GetMethod("OnMouseMove", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(red, new object[] { new MouseEventArgs(MouseButtons.None, 0, px, 50, 0) });
-                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(red, new object[] { EventArgs.Empty });
+                    ClickRecord(red, 30, "OnClick");
                     Assert.Equal(30, App.Field<int>(typeof(frmTDwFFT), "redXMarker"));
 
                     // zoom to the second half (from record 19.5 of 0..39): the chart holds records 19 to 39
@@ -112,6 +115,29 @@ namespace NewInfoCenterApp.Tests
                     Assert.Equal(DataFile.tRMS[5], Set(App.Field<WinChartViewer>(f, "mainTrueRMS_Graph"), 0).getValue(5));
                     AssertFftPeakAt20Hz(App.Field<WinChartViewer>(f, "fft_Graph"));
                 });
+            }
+            finally { App.Close(f); }
+        }
+
+        [Fact]
+        public void AllMeasuresTimeDomainReopensOnAShorterFileWithItsCursorReset()
+        {
+            MainScreen ms = App.Start();
+            App.Load(TestData.Mode5(TestData.Dir("long"), 100, 0));
+            Form f = App.Open(Menu(ms, "tdFFTTestToolStripMenuItem"), "frmTDwFFT_Test");
+            try
+            {
+                App.Run(() => ClickRecord(App.Field<WinChartViewer>(f, "mainRMS_Graph"), 90, "OnMouseClick"));
+                Assert.Equal(90, App.Field<int>(typeof(frmTDwFFT_Test), "redXMarker"));
+            }
+            finally { App.Close(f); }
+
+            App.Load(TestData.Mode5(TestData.Dir("short"), 20, 0));
+            f = App.Open(Menu(ms, "tdFFTTestToolStripMenuItem"), "frmTDwFFT_Test");
+            try
+            {
+                Assert.Equal(0, App.Field<int>(typeof(frmTDwFFT_Test), "redXMarker"));
+                App.Run(() => AssertFftPeakAt20Hz(App.Field<WinChartViewer>(f, "fft_Graph")));
             }
             finally { App.Close(f); }
         }

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using NewInfoCenterApp;
 using Xunit;
 
@@ -139,6 +141,22 @@ namespace NewInfoCenterApp.Tests
             WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
             System.Threading.Thread.Sleep(1000);
             Assert.Equal(LP_STATE.READY_FOR_UNLOAD, lp1.state);        // no second prompt
+        }
+
+        [Fact]
+        public void NoInTheManualModePromptLeavesThePortReady()
+        {
+            LoadPort lp1 = Port(1);
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+
+            Device.Send("lp1 button");                                 // the AUTO/MAN button
+            WaitState(lp1, LP_STATE.ALLOW_MANUAL_MODE);
+            System.Threading.Thread.Sleep(500);                        // the button is released
+            App.Answer("No");
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+            System.Threading.Thread.Sleep(1000);
+            Assert.Equal(LP_STATE.READY_FOR_UNLOAD, lp1.state);        // the prompt does not come back
+            Assert.False(App.Run(() => Application.OpenForms.OfType<DLG_LPGoToManual>().Any()));
         }
 
         [Fact]

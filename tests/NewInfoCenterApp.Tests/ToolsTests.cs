@@ -50,7 +50,7 @@ namespace NewInfoCenterApp.Tests
             try
             {
                 App.Run(() => Control<Button>(f, "startEnergy_button").PerformClick());
-                App.WaitUntil(() => App.Run(() => Control<System.Windows.Forms.TextBox>(f, "ch15_lp1").Text) == "-55", 10, "channel levels");
+                App.WaitUntil(() => App.Run(() => Control<System.Windows.Forms.TextBox>(f, "ch15_lp1").Text + Control<System.Windows.Forms.TextBox>(f, "ch15_lp2").Text) == "-55-55", 2, "channel levels of both ports");
                 App.Run(() => Control<Button>(f, "stopEnergy_button").PerformClick());
 
                 App.Run(() => Control<Button>(f, "startRadio_button").PerformClick());
