@@ -75,10 +75,19 @@ namespace NewInfoCenterApp.Tests
             return f;
         }
 
+        static ManualResetEvent ended = new ManualResetEvent(true);
+
         /* runs a menu entry's action, which may open dialogs, without waiting for it */
         public static void Begin(Action a)
         {
-            Start().BeginInvoke(a);
+            ended.Reset();
+            Start().BeginInvoke(new Action(() => { try { a(); } finally { ended.Set(); } }));
+        }
+
+        /* waits until the action Begin started has ended (calls made meanwhile may run inside its dialogs' loops) */
+        public static void Ended()
+        {
+            Assert.True(ended.WaitOne(30000), "the action did not end");
         }
 
         /* answers the dialog that is open: types fileName into a file dialog, then clicks the button */
@@ -97,13 +106,6 @@ namespace NewInfoCenterApp.Tests
                 }
                 return false;
             }), 30, "no dialog with " + button);
-        }
-
-        /* waits until no dialog is open, then until the UI thread has ended the menu entry's action */
-        public static void Idle()
-        {
-            WaitUntil(() => Run(() => Application.OpenForms.Cast<Form>().All(f => f is MainScreen || !f.Visible)), 30, "dialogs closed");
-            Run(() => 0);
         }
 
         static System.Collections.Generic.IEnumerable<Control> Controls(Control c)

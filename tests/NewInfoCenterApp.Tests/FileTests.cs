@@ -38,7 +38,7 @@ namespace NewInfoCenterApp.Tests
             App.Begin(App.Field<ToolStripMenuItem>(ms, "openToolStripMenuItem").PerformClick);
             App.Answer("Open", bad);
             App.Answer("OK");                                          // "Unable to read file"
-            App.Idle();
+            App.Ended();
 
             Assert.Equal(good, Configuration.config.dataFileName);
             Assert.Equal(5u, DataFile.header.num_rec);
@@ -54,10 +54,10 @@ namespace NewInfoCenterApp.Tests
 
             App.Begin(() => DataFile.importVibPlotData(src));
             App.Answer("OK");                                          // "Import Successful"
+            App.Ended();                                               // the import ends by loading its file
 
-            string vib = Configuration.config.dataFileName;
-            Assert.StartsWith(Configuration.config.reducedPath, vib);
-            App.Run(() => DataFile.GetLastDataSet());
+            Assert.StartsWith(Configuration.config.reducedPath, Configuration.config.dataFileName);
+            Assert.EndsWith("-0.VIB", DataFile.currentFileName);      // the import's own file (port 0)
             Assert.Equal(5, DataFile.header.red_mode);
             Assert.InRange(DataFile.xRMS[2], 0.3, 0.4);                // a 0.5 g sine
             Assert.InRange(DataFile.yRMS[2], 0.1, 0.2);                // a 0.2 g sine
@@ -70,7 +70,7 @@ namespace NewInfoCenterApp.Tests
             App.Begin(App.Field<ToolStripMenuItem>(ms, "saveAsToolStripMenuItem").PerformClick);
             App.Answer("Save", name);
             foreach (string a in answers) App.Answer(a);
-            App.Idle();
+            App.Ended();
         }
 
         [Fact]
@@ -117,8 +117,7 @@ namespace NewInfoCenterApp.Tests
 
             App.Begin(DataFile.WriteTimeDomainTextFile);
             App.Answer("Save", csv);
-            for (int i = 0; i < 100 && !File.Exists(csv); i++) System.Threading.Thread.Sleep(100);
-            App.Run(() => 0);
+            App.Ended();
 
             string[] lines = File.ReadAllLines(csv);
             Assert.Equal(1 + 4 * 256, lines.Length);
