@@ -24,7 +24,8 @@ namespace NewInfoCenterApp.Tests
             si.RedirectStandardInput = true;
             si.RedirectStandardOutput = true;
             proc = Process.Start(si);
-            proc.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            List<string> printed = lines = new List<string>();     // a device started before prints into its own list
+            proc.OutputDataReceived += (s, e) => { if (e.Data != null) lock (printed) printed.Add(e.Data); };
             proc.BeginOutputReadLine();
             WaitFor("ready", 0);
         }
