@@ -148,6 +148,7 @@ namespace NewInfoCenterApp.Tests
         {
             LoadPort lp1 = Port(1);
             WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+            System.Threading.Thread.Sleep(1000);                       // the port's first commands there hold its sense polls longer than a press
 
             Device.Send("lp1 button");                                 // the AUTO/MAN button
             WaitState(lp1, LP_STATE.ALLOW_MANUAL_MODE);
