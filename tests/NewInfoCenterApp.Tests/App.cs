@@ -29,16 +29,21 @@ namespace NewInfoCenterApp.Tests
                 "lp2_spc=" + Path.Combine(Device.Dir, "lp2_spc"), "lp2_control=" + Path.Combine(Device.Dir, "lp2_control") });
 
             ManualResetEvent shown = new ManualResetEvent(false);
+            Exception error = null;
             Thread ui = new Thread(() =>
             {
-                Program.mainScreen = new MainScreen();
-                Program.mainScreen.Shown += (s, e) => shown.Set();
-                Application.Run(Program.mainScreen);
+                try
+                {
+                    Program.mainScreen = new MainScreen();
+                    Program.mainScreen.Shown += (s, e) => shown.Set();
+                    Application.Run(Program.mainScreen);
+                }
+                catch (Exception e) { error = e; shown.Set(); }     // the test host would end this thread without a word
             });
             ui.IsBackground = true;
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            Assert.True(shown.WaitOne(60000), "main window did not open");
+            Assert.True(shown.WaitOne(60000) && error == null, "main window did not open" + (error == null ? "" : ": " + error));
             return Program.mainScreen;
         }
 

@@ -17,8 +17,8 @@ namespace NewInfoCenterApp.Tests
 
         static LoadPort Port(int n)
         {
-            App.Start();
-            App.WaitUntil(() => Proc.lp1 != null && Proc.lp2 != null, 30, "ports");
+            MainScreen ms = App.Start();
+            App.WaitUntil(() => Proc.lp1 != null && Proc.lp2 != null && Proc.lp1.mainForm == ms && Proc.lp2.mainForm == ms, 30, "ports");  // not a closed window's
             return n == 1 ? Proc.lp1 : Proc.lp2;
         }
 
