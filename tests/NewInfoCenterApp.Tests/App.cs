@@ -38,7 +38,11 @@ namespace NewInfoCenterApp.Tests
                     Program.mainScreen.Shown += (s, e) => shown.Set();
                     Application.Run(Program.mainScreen);
                 }
-                catch (Exception e) { error = e; shown.Set(); }     // the test host would end this thread without a word
+                catch (Exception e) when (!(e is ThreadAbortException))  // else lost: the test host ends the thread without a word (an abort is its unload)
+                {
+                    error = e;
+                    shown.Set();
+                }
             });
             ui.IsBackground = true;
             ui.SetApartmentState(ApartmentState.STA);
