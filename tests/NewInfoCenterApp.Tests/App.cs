@@ -51,6 +51,14 @@ namespace NewInfoCenterApp.Tests
             return Program.mainScreen;
         }
 
+        /* waits until both load ports are the open window's (after a restart, not the closed window's) */
+        public static MainScreen Ports()
+        {
+            MainScreen ms = Start();
+            WaitUntil(() => Proc.lp1 != null && Proc.lp2 != null && Proc.lp1.mainForm == ms && Proc.lp2.mainForm == ms, 30, "ports");
+            return ms;
+        }
+
         public static T Run<T>(Func<T> f)
         {
             return (T)Start().Invoke(f);

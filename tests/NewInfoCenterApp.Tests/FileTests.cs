@@ -129,8 +129,7 @@ namespace NewInfoCenterApp.Tests
         [Fact]
         public void DebugFilesCollectTheSettingsAndTodaysFiles()
         {
-            App.Start();
-            App.WaitUntil(() => Proc.lp1 != null && Proc.lp2 != null, 30, "ports");
+            App.Ports();
             TestData.Vib(Configuration.config.reducedPath, 4, 5, 0);
             string old = Path.Combine(Configuration.config.debugPath, "old.txt");
             File.WriteAllText(old, "");

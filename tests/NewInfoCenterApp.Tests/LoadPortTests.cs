@@ -17,8 +17,7 @@ namespace NewInfoCenterApp.Tests
 
         static LoadPort Port(int n)
         {
-            MainScreen ms = App.Start();
-            App.WaitUntil(() => Proc.lp1 != null && Proc.lp2 != null && Proc.lp1.mainForm == ms && Proc.lp2.mainForm == ms, 30, "ports");  // not a closed window's
+            App.Ports();
             return n == 1 ? Proc.lp1 : Proc.lp2;
         }
 

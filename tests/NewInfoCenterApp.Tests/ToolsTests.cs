@@ -11,8 +11,8 @@ namespace NewInfoCenterApp.Tests
     {
         static MainScreen Ready()
         {
-            MainScreen ms = App.Start();
-            App.WaitUntil(() => Proc.lp1 != null && Proc.lp1.state == LP_STATE.READY_FOR_UNLOAD && Proc.lp2.state == LP_STATE.READY_FOR_LOAD, 40, "ports ready");
+            MainScreen ms = App.Ports();
+            App.WaitUntil(() => Proc.lp1.state == LP_STATE.READY_FOR_UNLOAD && Proc.lp2.state == LP_STATE.READY_FOR_LOAD, 40, "ports ready");
             return ms;
         }
 
