@@ -59,6 +59,23 @@ namespace NewInfoCenterApp.Tests
             return ms;
         }
 
+        /* the AUTO/MAN button, pressed again while the port stays in manual mode, as an operator does: manual mode looks at
+           the last sense reply only every tenth tick, so on a busy machine a press can come and go unseen */
+        public static void BackToAuto(LoadPort lp)
+        {
+            string name = lp.lpStr.ToLower();
+            for (int i = 0; lp.state == LP_STATE.MANUAL; i++)
+            {
+                Assert.True(i < 30, lp.lpStr + " stays in manual mode");
+                Device.Send(name + " button");
+                Thread.Sleep(1000);                                 // held a quarter second
+                int mark = Device.Mark();
+                // two sense requests after the press: the port asks the second once it has read the first's reply, without the
+                // press; still in manual mode, and holding no press in sensors, it has lost it
+                WaitUntil(() => Device.Count(name + " cont E1", mark) >= 2 && (lp.sensors & 0x20) == 0 || lp.state != LP_STATE.MANUAL, 30, lp.lpStr + " sense requests");
+            }
+        }
+
         public static T Run<T>(Func<T> f)
         {
             return (T)Start().Invoke(f);

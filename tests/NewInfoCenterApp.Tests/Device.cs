@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -45,6 +46,11 @@ namespace NewInfoCenterApp.Tests
         public static bool Seen(string line, int mark)
         {
             lock (lines) return lines.FindIndex(mark, l => l.StartsWith(line)) >= 0;
+        }
+
+        public static int Count(string line, int mark)
+        {
+            lock (lines) return lines.Skip(mark).Count(l => l.StartsWith(line));
         }
 
         /* waits for the device to print a line (a command it received) that starts with line, after mark */

@@ -135,8 +135,7 @@ namespace NewInfoCenterApp.Tests
             App.Answer("Yes");
             WaitState(lp1, LP_STATE.MANUAL);
 
-            System.Threading.Thread.Sleep(1500);                       // manual mode looks at the button after its first second
-            Device.Send("lp1 button");                                 // the AUTO/MAN button
+            App.BackToAuto(lp1);
             WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
             System.Threading.Thread.Sleep(1000);
             Assert.Equal(LP_STATE.READY_FOR_UNLOAD, lp1.state);        // no second prompt

@@ -62,9 +62,8 @@ namespace NewInfoCenterApp.Tests
             }
             // the ports end in manual mode; the AUTO/MAN button takes them back
             App.WaitUntil(() => Proc.lp1.state == LP_STATE.MANUAL && Proc.lp2.state == LP_STATE.MANUAL, 20, "manual mode");
-            System.Threading.Thread.Sleep(1500);
-            Device.Send("lp1 button");
-            Device.Send("lp2 button");
+            App.BackToAuto(Proc.lp1);
+            App.BackToAuto(Proc.lp2);
             Ready();
         }
     }
