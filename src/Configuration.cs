@@ -720,6 +720,13 @@ namespace NewInfoCenterApp
 
             toCfg.highPassFilter = fromCfg.highPassFilter;
 
+            toCfg.rmsLimit1 = fromCfg.rmsLimit1;
+            toCfg.rmsLimit2 = fromCfg.rmsLimit2;
+            toCfg.rmsLimit3 = fromCfg.rmsLimit3;
+            toCfg.lrmsLimit1 = fromCfg.lrmsLimit1;
+            toCfg.lrmsLimit2 = fromCfg.lrmsLimit2;
+            toCfg.lrmsLimit3 = fromCfg.lrmsLimit3;
+
             toCfg.peakLimit1 = fromCfg.peakLimit1;
             toCfg.peakLimit2 = fromCfg.peakLimit2;
             toCfg.peakLimit3 = fromCfg.peakLimit3;
@@ -1132,16 +1139,25 @@ namespace NewInfoCenterApp
             toBCL.targetSpeed.minimum = fromBCL.targetSpeed.minimum;
             toBCL.acsInput.minimum = fromBCL.acsInput.minimum;
             toBCL.F1.minimum = fromBCL.F1.minimum;
+            toBCL.F2.minimum = fromBCL.F2.minimum;
+            toBCL.R1.minimum = fromBCL.R1.minimum;
+            toBCL.R2.minimum = fromBCL.R2.minimum;
 
             toBCL.barCode.maximum = fromBCL.barCode.maximum;
             toBCL.targetSpeed.maximum = fromBCL.targetSpeed.maximum;
             toBCL.acsInput.maximum = fromBCL.acsInput.maximum;
             toBCL.F1.maximum = fromBCL.F1.maximum;
+            toBCL.F2.maximum = fromBCL.F2.maximum;
+            toBCL.R1.maximum = fromBCL.R1.maximum;
+            toBCL.R2.maximum = fromBCL.R2.maximum;
 
             toBCL.barCode.conversion = fromBCL.barCode.conversion;
             toBCL.targetSpeed.conversion = fromBCL.targetSpeed.conversion;
             toBCL.acsInput.conversion = fromBCL.acsInput.conversion;
             toBCL.F1.conversion = fromBCL.F1.conversion;
+            toBCL.F2.conversion = fromBCL.F2.conversion;
+            toBCL.R1.conversion = fromBCL.R1.conversion;
+            toBCL.R2.conversion = fromBCL.R2.conversion;
 
             toBCL.barCode.line_color = fromBCL.barCode.line_color;
             toBCL.targetSpeed.line_color = fromBCL.targetSpeed.line_color;
