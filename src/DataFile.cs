@@ -1033,14 +1033,13 @@ namespace NewInfoCenterApp
                             try
                             {
                                 emptyRow.tag = inFile.ReadBytes(23);
+                                emptyRow.amhs_packet_num = emptyRow.tag[16];
                                 // The first 245 tag sets the packet-counter baseline. Each later
                                 // tag advances slTime by 0.1 s per counter step, using the counter
                                 // rather than sample time.
                                 if (amhsAlarms < 0)
                                 {
-                                    // amhs_packet_num is a field of the struct, but this case
-                                    // fills only emptyRow.tag. The value read here is whatever the
-                                    // field already held.
+                                    // amhs_packet_num is taken from the tag bytes read above.
                                     amhsAlarms = emptyRow.amhs_packet_num;
                                     if (tTime > (rTim * 6))
                                         slTime = tTime - (rTim * 6);
@@ -1316,9 +1315,9 @@ namespace NewInfoCenterApp
                                 txtFile.Write(string.Format("{0:X2} ", emptyRow.tag[i]));
 
                             Adjust_BCL_packet(ref emptyRow);
-                            // ReadBytes(21) yields a 21-element array, so writing 23 bytes from it
-                            // assumes the tag buffer is at least 23 long. If not, Write throws and
-                            // the catch drops the tag.
+                            // ReadBytes(21) yields a 21-element array, so it is padded with zeros
+                            // to 23 bytes before writing.
+                            Array.Resize(ref emptyRow.tag, 23);
                             outNew.Write(emptyRow.tag, 0, 23);
                             txtFile.Write(" - ");
                             for (int i = 0; i < emptyRow.tag.Length; i++)
@@ -1836,13 +1835,13 @@ namespace NewInfoCenterApp
             }
             else if (Configuration.config.display_peak)
             {
-                if (((d.xPeak & 0xFF) >= Configuration.config.rms_error || (d.yPeak & 0xFF) >= Configuration.config.rms_error ||
-                    (d.zPeak & 0xFF) >= Configuration.config.rms_error))
+                if (((d.xPeak & 0xFF) >= Configuration.config.peak_error || (d.yPeak & 0xFF) >= Configuration.config.peak_error ||
+                    (d.zPeak & 0xFF) >= Configuration.config.peak_error))
                 {
                     Proc.num_uploaded_errors++;
                 }
-                else if (((d.xPeak & 0xFF) >= Configuration.config.rms_warning || (d.yPeak & 0xFF) >= Configuration.config.rms_warning ||
-                    (d.zPeak & 0xFF) >= Configuration.config.rms_warning))
+                else if (((d.xPeak & 0xFF) >= Configuration.config.peak_warning || (d.yPeak & 0xFF) >= Configuration.config.peak_warning ||
+                    (d.zPeak & 0xFF) >= Configuration.config.peak_warning))
                 {
                     Proc.num_uploaded_warnings++;
                 }
@@ -1852,11 +1851,11 @@ namespace NewInfoCenterApp
             }
             else if (Configuration.config.display_trms)
             {
-                if ((d.tRMS >= Configuration.config.rms_error))
+                if ((d.tRMS >= Configuration.config.trms_error))
                 {
                     Proc.num_uploaded_errors++;
                 }
-                else if ((d.tRMS >= Configuration.config.rms_warning))
+                else if ((d.tRMS >= Configuration.config.trms_warning))
                 {
                     Proc.num_uploaded_warnings++;
                 }
@@ -2370,9 +2369,9 @@ namespace NewInfoCenterApp
                                         else
                                             outFile.Write(",");
                                     }
-                                    // After the loop i is 5, so csvFile gets the 245 tag details
-                                    // only when tagsInLine is 6.
-                                    if (i + 1 == tagsInLine)
+                                    // csvFile gets the details of the last buffered 245 tag, which
+                                    // testStruct still holds after the loop.
+                                    if (tagsInLine > 0)
                                     {
                                         csvFile.Write(string.Format("\"\t{0}\",{1},{2},{3},{4},{5},{6},{7}",
                                             testStruct.bcl, testStruct.offset, testStruct.speed, testStruct.acs, testStruct.f1, testStruct.f2, testStruct.r1, testStruct.r2));
@@ -3333,9 +3332,8 @@ namespace NewInfoCenterApp
         }
 
         /// <summary>
-        /// Grades one loaded record as V, W or E using the current display mode. Each later axis
-        /// overwrites the result of the earlier ones, so the Z axis decides whenever it is over
-        /// either limit.
+        /// Grades one loaded record as V, W or E using the current display mode. A later axis can
+        /// raise the result but never lowers an E to a W.
         /// </summary>
         public static string getRecordTypeFromData(uint rec_num, double wLimit, double eLimit)
         {
@@ -3353,11 +3351,11 @@ namespace NewInfoCenterApp
 
                     if (yRMS[rec_num] > eLimit || yLRMS[rec_num] > eLimit)
                         recType = "E";
-                    else if ((yRMS[rec_num] > wLimit || yLRMS[rec_num] > wLimit))
+                    else if (recType != "E" && (yRMS[rec_num] > wLimit || yLRMS[rec_num] > wLimit))
                         recType = "W";
                     if ((zRMS[rec_num] > eLimit || zLRMS[rec_num] > eLimit))
                         recType = "E";
-                    else if ((zRMS[rec_num] > wLimit || zLRMS[rec_num] > wLimit))
+                    else if (recType != "E" && (zRMS[rec_num] > wLimit || zLRMS[rec_num] > wLimit))
                         recType = "W";
                 }
                 else
@@ -3368,11 +3366,11 @@ namespace NewInfoCenterApp
                         recType = "W";
                     if ((yRMS[rec_num] > eLimit))
                         recType = "E";
-                    else if ((yRMS[rec_num] > wLimit))
+                    else if (recType != "E" && (yRMS[rec_num] > wLimit))
                         recType = "W";
                     if ((zRMS[rec_num] > eLimit))
                         recType = "E";
-                    else if ((zRMS[rec_num] > wLimit))
+                    else if (recType != "E" && (zRMS[rec_num] > wLimit))
                         recType = "W";
                 }
             }
@@ -3384,11 +3382,11 @@ namespace NewInfoCenterApp
                     recType = "W";
                 if (yPeak[rec_num] > eLimit)
                     recType = "E";
-                else if (yPeak[rec_num] > wLimit)
+                else if (recType != "E" && yPeak[rec_num] > wLimit)
                     recType = "W";
                 if (zPeak[rec_num] > eLimit)
                     recType = "E";
-                else if (zPeak[rec_num] > wLimit)
+                else if (recType != "E" && zPeak[rec_num] > wLimit)
                     recType = "W";
             }
             else if (Configuration.config.display_trms)
@@ -3466,9 +3464,9 @@ namespace NewInfoCenterApp
 
 
         /// <summary>
-        /// Recounts warnings and errors from the loaded arrays, replacing the upload counts. The
-        /// axes are checked in the order X, Y, Z, and the first match counts. A record with a
-        /// warning on X and an error on Y counts as a warning.
+        /// Recounts warnings and errors from the loaded arrays, replacing the upload counts. An
+        /// error on any axis is checked before any warning, so a record with a warning on X and an
+        /// error on Y counts as an error.
         /// </summary>
         public static void Count_warnings_and_errors()
         {
@@ -3501,21 +3499,21 @@ namespace NewInfoCenterApp
                     {
                         Proc.num_uploaded_errors++;
                     }
-                    else if (xRMS[i] > warning || xLRMS[i] > warning)
-                    {
-                        Proc.num_uploaded_warnings++;
-                    }
                     else if (yRMS[i] > error || yLRMS[i] > error)
                     {
                         Proc.num_uploaded_errors++;
                     }
-                    else if (yRMS[i] > warning || yLRMS[i] > warning)
-                    {
-                        Proc.num_uploaded_warnings++;
-                    }
                     else if (zRMS[i] > error || zLRMS[i] > error)
                     {
                         Proc.num_uploaded_errors++;
+                    }
+                    else if (xRMS[i] > warning || xLRMS[i] > warning)
+                    {
+                        Proc.num_uploaded_warnings++;
+                    }
+                    else if (yRMS[i] > warning || yLRMS[i] > warning)
+                    {
+                        Proc.num_uploaded_warnings++;
                     }
                     else if (zRMS[i] > warning || zLRMS[i] > warning)
                     {
@@ -3531,21 +3529,21 @@ namespace NewInfoCenterApp
                     {
                         Proc.num_uploaded_errors++;
                     }
-                    else if ((xPeak[i]) > warning)
-                    {
-                        Proc.num_uploaded_warnings++;
-                    }
                     else if ((yPeak[i]) > error)
                     {
                         Proc.num_uploaded_errors++;
                     }
-                    else if ((yPeak[i]) > warning)
-                    {
-                        Proc.num_uploaded_warnings++;
-                    }
                     else if ((zPeak[i]) > error)
                     {
                         Proc.num_uploaded_errors++;
+                    }
+                    else if ((xPeak[i]) > warning)
+                    {
+                        Proc.num_uploaded_warnings++;
+                    }
+                    else if ((yPeak[i]) > warning)
+                    {
+                        Proc.num_uploaded_warnings++;
                     }
                     else if ((zPeak[i]) > warning)
                     {
