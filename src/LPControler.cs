@@ -1921,8 +1921,10 @@ namespace NewInfoCenterApp
 
                                 // While shutting down, each retry path may switch
                                 // requeue_end_packet to a terminate request. After more than five
-                                // tries it closes the file and stops the controller thread.
-                                checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet);
+                                // tries it closes the file and stops the controller thread, and the
+                                // upload ends.
+                                if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                    return;
                                 check_radio_req();
 
                                 Wait_for_lp_idle();
@@ -1954,7 +1956,8 @@ namespace NewInfoCenterApp
                                 timeout = 5000;
                                 Logging.Log_cont(contStr + " RX File", "Timeout on reply packet.  Re-requesting page");
 
-                                checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet);
+                                if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                    return;
                                 check_radio_req();
 
                                 Wait_for_lp_idle();
@@ -1991,7 +1994,8 @@ namespace NewInfoCenterApp
                                 timeout = 5000;
                                 Logging.Log_cont(contStr + " RX File", "Timeout on reply packet.  Re-requesting page");
 
-                                checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet);
+                                if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                    return;
                                 check_radio_req();
 
                                 Wait_for_lp_idle();
@@ -2007,14 +2011,11 @@ namespace NewInfoCenterApp
                     case 5:
 
                         // The code waits until the whole body is buffered before reading it, so
-                        // one Read call returns it all. The timeout is only counted down here and
-                        // is never acted on in this branch.
-                        if (contLP.cont_port.BytesToRead < temp_len)
+                        // one Read call returns it all. Once the timeout runs out, the short read
+                        // below requests the page again.
+                        if ((contLP.cont_port.BytesToRead < temp_len) && (timeout > 0))
                         {
-                            if (timeout > 0)
-                            {
-                                timeout--;
-                            }
+                            timeout--;
 
                             break;      //  switch()
 
@@ -2097,7 +2098,8 @@ namespace NewInfoCenterApp
                             timeout = 5000;
                             Logging.Log_cont(contStr + " RX File", "Timeout on reply packet.  Re-requesting page");
 
-                            checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet);
+                            if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                return;
                             check_radio_req();
 
                             Wait_for_lp_idle();
@@ -2128,7 +2130,8 @@ namespace NewInfoCenterApp
                                 {
                                     Logging.Log_cont(contStr + " RX File", string.Format("Repeated packet received - {0}", pkt_num));
 
-                                    checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet);
+                                    if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                        return;
                                     check_radio_req();
 
                                     Wait_for_lp_idle();
@@ -2147,7 +2150,8 @@ namespace NewInfoCenterApp
                                     {
                                         Logging.Log_cont(contStr + " RX File", string.Format("Missed packet. Expecting {0}, received - {1}", contLP.data_packet_num, pkt_num));
 
-                                        checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet);
+                                        if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                            return;
                                         check_radio_req();
 
                                         Wait_for_lp_idle();
@@ -2246,11 +2250,11 @@ namespace NewInfoCenterApp
                                         case 2:
                                             // data starts with zeroes, so skip til we get to non-zero data
                                             k = packet_type_offset;
-                                            while ((tx_packet_str[k] == 0) && (k < temp_len)) k++;
+                                            while ((k < packet_type_offset + temp_len) && (tx_packet_str[k] == 0)) k++;
                                             // If the packet is all zeros, writing restarts from
-                                            // index 0.
-                                            if (k >= temp_len) k = 0;
-                                            fp.Write(tx_packet_str, k, temp_len - k);
+                                            // the start of the data.
+                                            if (k >= packet_type_offset + temp_len) k = packet_type_offset;
+                                            fp.Write(tx_packet_str, k, packet_type_offset + temp_len - k);
                                             //-- looking for zeros
                                             Logging.Log_cont(contStr + " RX File", "End of zero padding.");
                                             data_packet_byte_num = 3;
