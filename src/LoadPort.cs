@@ -350,12 +350,13 @@ namespace NewInfoCenterApp
                     MainScreen.UpdateMainLabel(batStatStr, str);
                     MainScreen.UpdateMainLabel(e84StatStr, str);
 
-                    // Stop both worker threads before closing their ports; the sleeps give each
-                    // loop time to see ABORT_THREAD.
+                    // Stop both worker threads before closing their ports; wait until each
+                    // loop has seen ABORT_THREAD and exited.
                     spc.state = SPC_STATE.ABORT_THREAD;
                     Thread.Sleep(100);
                     cont.state = CONT_STATE.ABORT_THREAD;
                     Thread.Sleep(100);
+                    while (spc.processRunning || cont.processRunning) Thread.Sleep(100);
 
                     spc_port.Close();
                     cont_port.Close();
