@@ -84,17 +84,23 @@ namespace NewInfoCenterApp
 
                 // Called while logMutex is held, so createLogFile's own Log calls reenter the
                 // mutex on the same thread; Mutex is reentrant, so this does not deadlock.
-                if (!logFileName.Contains(nowDateOnly)) createLogFile();
-
-                // The file is opened and closed per line, so a crash loses at most the line being
-                // written and other processes can read the log while it runs.
-                using (StreamWriter w = File.AppendText(logFileName))
+                try
                 {
-                    string nowTimeOnly = now.ToString("HH:mm:ss.fff");
-                    w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + s);
-                    w.Close();
+                    if (!logFileName.Contains(nowDateOnly)) createLogFile();
+
+                    // The file is opened and closed per line, so a crash loses at most the line being
+                    // written and other processes can read the log while it runs.
+                    using (StreamWriter w = File.AppendText(logFileName))
+                    {
+                        string nowTimeOnly = now.ToString("HH:mm:ss.fff");
+                        w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + s);
+                        w.Close();
+                    }
                 }
-                logMutex.ReleaseMutex();
+                finally
+                {
+                    logMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -111,58 +117,64 @@ namespace NewInfoCenterApp
 
             if (logMutex.WaitOne())
             {
-                string nowDateOnly = now.ToString("yyyMMdd");
-
-                if (!logFileName.Contains(nowDateOnly)) createLogFile();
-
-                using (StreamWriter w = File.AppendText(logFileName))
+                try
                 {
-                    string nowTimeOnly = now.ToString("HH:mm:ss.fff");
+                    string nowDateOnly = now.ToString("yyyMMdd");
 
-                    // For controller ports (name starting with "C") with byte 2 equal to 167, the
-                    // payload is also decoded as big-endian readings.
-                    if (lp.Substring(0, 1) == "C")
+                    if (!logFileName.Contains(nowDateOnly)) createLogFile();
+
+                    using (StreamWriter w = File.AppendText(logFileName))
                     {
-                        if (log_buf[2] == 167)
+                        string nowTimeOnly = now.ToString("HH:mm:ss.fff");
+
+                        // For controller ports (name starting with "C") with byte 2 equal to 167, the
+                        // payload is also decoded as big-endian readings.
+                        if (lp.Substring(0, 1) == "C")
                         {
-                            if (log_buf[1] == 28)
+                            if (log_buf[2] == 167)
                             {
-                                ushort vol;
-                                ushort temp;
+                                if (log_buf[1] == 28)
+                                {
+                                    ushort vol;
+                                    ushort temp;
 
-                                // Bytes 5..6 are millivolts and 7..8 tenths of a degree: for
-                                // example 0x0F,0xA0 gives 4000, which is 4.0 V, and 0x01,0x2C
-                                // gives 300, which is 30.0 C.
-                                vol = (ushort)(log_buf[5] << 8 | log_buf[6]);
-                                temp = (ushort)(log_buf[7] << 8 | log_buf[8]);
+                                    // Bytes 5..6 are millivolts and 7..8 tenths of a degree: for
+                                    // example 0x0F,0xA0 gives 4000, which is 4.0 V, and 0x01,0x2C
+                                    // gives 300, which is 30.0 C.
+                                    vol = (ushort)(log_buf[5] << 8 | log_buf[6]);
+                                    temp = (ushort)(log_buf[7] << 8 | log_buf[8]);
 
-                                float fvol, ftemp;
-                                fvol = vol / 1000f;
-                                ftemp = temp / 10f;
-                                w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + " - " + ByteArrayToHexString(log_buf, len) + " - " + fvol.ToString() + " V, " + ftemp.ToString() + " C");
+                                    float fvol, ftemp;
+                                    fvol = vol / 1000f;
+                                    ftemp = temp / 10f;
+                                    w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + " - " + ByteArrayToHexString(log_buf, len) + " - " + fvol.ToString() + " V, " + ftemp.ToString() + " C");
+                                }
+                                // For this length only the voltage is decoded; other lengths with byte
+                                // 2 equal to 167 are written with no line at all.
+                                if (log_buf[1] == 26)
+                                {
+                                    ushort vol;
+
+                                    vol = (ushort)(log_buf[5] << 8 | log_buf[6]);
+
+                                    float fvol;
+                                    fvol = vol / 1000f;
+                                    w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + " - " + ByteArrayToHexString(log_buf, len) + " - " + fvol.ToString() + " V");
+                                }
                             }
-                            // For this length only the voltage is decoded; other lengths with byte
-                            // 2 equal to 167 are written with no line at all.
-                            if (log_buf[1] == 26)
-                            {
-                                ushort vol;
-
-                                vol = (ushort)(log_buf[5] << 8 | log_buf[6]);
-
-                                float fvol;
-                                fvol = vol / 1000f;
-                                w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + " - " + ByteArrayToHexString(log_buf, len) + " - " + fvol.ToString() + " V");
-                            }
+                            else
+                                w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + " - " + ByteArrayToHexString(log_buf, len));
                         }
                         else
                             w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + " - " + ByteArrayToHexString(log_buf, len));
-                    }
-                    else
-                        w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + " - " + ByteArrayToHexString(log_buf, len));
 
-                    w.Close();
+                        w.Close();
+                    }
                 }
-                logMutex.ReleaseMutex();
+                finally
+                {
+                    logMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -178,17 +190,23 @@ namespace NewInfoCenterApp
 
             if (logMutex.WaitOne())
             {
-                string nowDateOnly = now.ToString("yyyMMdd");
-
-                if (!logFileName.Contains(nowDateOnly)) createLogFile();
-
-                using (StreamWriter w = File.AppendText(logFileName))
+                try
                 {
-                    string nowTimeOnly = now.ToString("HH:mm:ss.fff");
-                    w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + idStr + " - " + logStr);
-                    w.Close();
+                    string nowDateOnly = now.ToString("yyyMMdd");
+
+                    if (!logFileName.Contains(nowDateOnly)) createLogFile();
+
+                    using (StreamWriter w = File.AppendText(logFileName))
+                    {
+                        string nowTimeOnly = now.ToString("HH:mm:ss.fff");
+                        w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + idStr + " - " + logStr);
+                        w.Close();
+                    }
                 }
-                logMutex.ReleaseMutex();
+                finally
+                {
+                    logMutex.ReleaseMutex();
+                }
             }
         }
         public static void Log_spc(string lp, string direction, string msg)
@@ -203,61 +221,66 @@ namespace NewInfoCenterApp
 
             if (logMutex.WaitOne())
             {
-                string nowDateOnly = now.ToString("yyyMMdd");
-
-                if (!logFileName.Contains(nowDateOnly)) createLogFile();
-
-                using (StreamWriter w = File.AppendText(logFileName))
+                try
                 {
-                    string nowTimeOnly = now.ToString("HH:mm:ss.fff");
+                    string nowDateOnly = now.ToString("yyyMMdd");
 
-                    // Empty messages are logged and return early, so the mutex must be released
-                    // here as well as at the normal exit.
-                    if (msg == "")
+                    if (!logFileName.Contains(nowDateOnly)) createLogFile();
+
+                    using (StreamWriter w = File.AppendText(logFileName))
                     {
-                        w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + ": Empty Message");
+                        string nowTimeOnly = now.ToString("HH:mm:ss.fff");
+
+                        // Empty messages are logged and return early; the finally below releases
+                        // the mutex.
+                        if (msg == "")
+                        {
+                            w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + ": Empty Message");
+                            w.Close();
+                            return;
+                        }
+                        if (direction == "RX")
+                        {
+                            bool found = false;
+                            string input_str = "";
+
+                            string[] split = msg.Split(' ');
+                            byte in_byte=0;
+                            // The sensor byte is the 4th token of "rdsens" replies and the 3rd of
+                            // "event 88"; if parsing fails, in_byte stays 0.
+                            if (msg.StartsWith("rdsens ", StringComparison.Ordinal) && split.Length > 3)
+                            {
+                                found=true;
+                                Byte.TryParse(split[3], NumberStyles.HexNumber, null, out in_byte);
+                            }
+                            if (msg.StartsWith("event 88", StringComparison.Ordinal) && split.Length > 2)
+                            {
+                                found = true;
+                                Byte.TryParse(split[2], NumberStyles.HexNumber, null, out in_byte);
+                            }
+                            if (found)
+                            {
+                                
+                                if (ToolBox.isByteBitSet(in_byte, 1)) input_str += " (Pres 1 Active)";
+                                if (ToolBox.isByteBitSet(in_byte, 2)) input_str += " (Pres 2 Active)";
+                                if (ToolBox.isByteBitSet(in_byte, 4)) input_str += " (Placement Active)";
+                                if (ToolBox.isByteBitSet(in_byte, 7)) input_str += " (FOUP Present)";
+                                // Bit 8 is active-low: when it is clear, ESTOP is reported.
+                                if (!ToolBox.isByteBitSet(in_byte, 8)) input_str += " (ESTOP Active)";
+                            }
+                            w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + ": " + msg + " - " + input_str);
+                        }
+                        else
+                        {
+                            w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + ": " + msg);
+                        }
                         w.Close();
-                        logMutex.ReleaseMutex();
-                        return;
                     }
-                    if (direction == "RX")
-                    {
-                        bool found = false;
-                        string input_str = "";
-
-                        string[] split = msg.Split(' ');
-                        byte in_byte=0;
-                        // The sensor byte is the 4th token of "rdsens" replies and the 3rd of
-                        // "event 88"; if parsing fails, in_byte stays 0.
-                        if (msg.StartsWith("rdsens ", StringComparison.Ordinal) && split.Length > 3)
-                        {
-                            found=true;
-                            Byte.TryParse(split[3], NumberStyles.HexNumber, null, out in_byte);
-                        }
-                        if (msg.StartsWith("event 88", StringComparison.Ordinal) && split.Length > 2)
-                        {
-                            found = true;
-                            Byte.TryParse(split[2], NumberStyles.HexNumber, null, out in_byte);
-                        }
-                        if (found)
-                        {
-                            
-                            if (ToolBox.isByteBitSet(in_byte, 1)) input_str += " (Pres 1 Active)";
-                            if (ToolBox.isByteBitSet(in_byte, 2)) input_str += " (Pres 2 Active)";
-                            if (ToolBox.isByteBitSet(in_byte, 4)) input_str += " (Placement Active)";
-                            if (ToolBox.isByteBitSet(in_byte, 7)) input_str += " (FOUP Present)";
-                            // Bit 8 is active-low: when it is clear, ESTOP is reported.
-                            if (!ToolBox.isByteBitSet(in_byte, 8)) input_str += " (ESTOP Active)";
-                        }
-                        w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + ": " + msg + " - " + input_str);
-                    }
-                    else
-                    {
-                        w.WriteLine(nowTimeOnly + " " + thisCaller + " | " + lp + " " + direction + ": " + msg);
-                    }
-                    w.Close();
                 }
-                logMutex.ReleaseMutex();
+                finally
+                {
+                    logMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -310,22 +333,28 @@ namespace NewInfoCenterApp
 
             if (logFtpUdpMutex.WaitOne())
             {
-                string nowDateOnly = now.ToString("yyyMMdd");
-
-                // Remove \r\n
-                string noCrNl = s.Replace("\n", "").Replace("\r", "");
-
-                // The FTP/UDP log rolls over separately under its own mutex, but it reuses
-                // logFileFolder, so the folder comes from the last main-log rollover.
-                if (!logFtpUdpFileName.Contains(nowDateOnly)) createFtpUdpLogFile();
-
-                using (StreamWriter w = File.AppendText(logFtpUdpFileName))
+                try
                 {
-                    string nowTimeOnly = now.ToString("HH:mm:ss.fff");
-                    w.WriteLine(nowTimeOnly + " | " + thisCaller + ": " + noCrNl);
-                    w.Close();
+                    string nowDateOnly = now.ToString("yyyMMdd");
+
+                    // Remove \r\n
+                    string noCrNl = s.Replace("\n", "").Replace("\r", "");
+
+                    // The FTP/UDP log rolls over separately under its own mutex, but it reuses
+                    // logFileFolder, so the folder comes from the last main-log rollover.
+                    if (!logFtpUdpFileName.Contains(nowDateOnly)) createFtpUdpLogFile();
+
+                    using (StreamWriter w = File.AppendText(logFtpUdpFileName))
+                    {
+                        string nowTimeOnly = now.ToString("HH:mm:ss.fff");
+                        w.WriteLine(nowTimeOnly + " | " + thisCaller + ": " + noCrNl);
+                        w.Close();
+                    }
                 }
-                logFtpUdpMutex.ReleaseMutex();
+                finally
+                {
+                    logFtpUdpMutex.ReleaseMutex();
+                }
             }
         }
 
