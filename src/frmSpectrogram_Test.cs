@@ -515,7 +515,7 @@ namespace NewInfoCenterApp
             chart.xAxis().setColors(Chart.Transparent);
 
             // Label the time axis at the start, the quarters and the end
-            string[] timeLabels = new string[6];
+            string[] timeLabels = new string[5];
             DateTime startTime = timeStamps[0];
             DateTime firstQTime = timeStamps[numPoints / 4];
             DateTime middleTime = timeStamps[numPoints / 2];
@@ -1020,8 +1020,8 @@ namespace NewInfoCenterApp
 
                 if (viewer.Chart != null)
                 {
-                    if (redXMarker - xAxisMinIdx > xAxisMaxIdx) trackIdx = (xAxisMaxIdx - xAxisMinIdx) / 2;
-                    else if (redXMarker - xAxisMinIdx < xAxisMinIdx) trackIdx = (xAxisMaxIdx - xAxisMinIdx) / 2;
+                    if (redXMarker > xAxisMaxIdx) trackIdx = (xAxisMaxIdx - xAxisMinIdx) / 2;
+                    else if (redXMarker < xAxisMinIdx) trackIdx = (xAxisMaxIdx - xAxisMinIdx) / 2;
                     else trackIdx = redXMarker - xAxisMinIdx;
 
                     trackLineLegend((XYChart)viewer.Chart, trackIdx);
