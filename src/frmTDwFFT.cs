@@ -306,6 +306,7 @@ namespace NewInfoCenterApp
             tdViewport.Top = tdReduced_Graph.Bottom + 5;
             tdViewport.Left = toolsGroupBox.Right + 5;
             tdViewport.Height = 88;
+            tdViewport.Width = mainGraphWidth;
 
             //--------------------------------------------
             // Time Domain 
@@ -1017,10 +1018,13 @@ namespace NewInfoCenterApp
                 {
                 // Fill in partial graphs - toward right side
                 endIndex = DataFile.xAxisTD.Length - 1;
-                // When the window would run past the data, it keeps its full width and slides left
-                // to end on the last sample. With 10000 samples and record 39 (centre 10112,
-                // window 1), the end becomes 9999 and the start 9487.
+                // When the window would run past the data, it slides left to end on the last
+                // sample, keeping its full width unless that would start before the first sample.
+                // With 10000 samples and record 39 (centre 10112, window 1), the end becomes 9999
+                // and the start 9487.
                 startIndex = endIndex - 256 * analysisWindow * 2;
+                if (startIndex < 0)
+                    startIndex = 0;
                 }
 
             int noOfPoints = endIndex - startIndex + 1;
