@@ -122,6 +122,8 @@ namespace NewInfoCenterApp {
          // final width and top.
          adjustForScaling ();
 
+         firstScreenUpdate = true;
+
          // set screen size to match main screen size, don't allow user to resize
          if (Program.mainScreen.WindowState == FormWindowState.Maximized)
             WindowState = FormWindowState.Maximized;
@@ -142,7 +144,6 @@ namespace NewInfoCenterApp {
          redXMarker = 0;
 
          updatePlots = false;
-         firstScreenUpdate = true;
 
          // Without registration or a trial period, saving images is disabled.
          if (!MainScreen.isRegistered &&
@@ -657,6 +658,7 @@ namespace NewInfoCenterApp {
          if (!(endIndex < DataFile.xAxisTD.Length)) {
             endIndex = DataFile.xAxisTD.Length - 1;
             startIndex = endIndex - (256 * analysisWindow * 2);
+            if (startIndex < 0) startIndex = 0;
          }
 
          // Inclusive count, so a full window has analysisWindow * 512 + 1 points. The cap below
