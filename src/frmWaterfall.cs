@@ -475,14 +475,14 @@ namespace NewInfoCenterApp
                 else
                 {
                     // Otherwise the window is centered on the cursor, half on each side. With
-                    // analysisTime 120 and redXMarker 500, the unshaded band runs from
-                    // xAxisSlice[440] to xAxisSlice[560].
-                    if (redXMarker - analysisTime / 2 > 0)
+                    // analysisTime 120 and the cursor 500 records past xAxisMinIdx, the unshaded
+                    // band runs from xAxisSlice[440] to xAxisSlice[560].
+                    if ((redXMarker - xAxisMinIdx) - analysisTime / 2 > 0)
                     {
-                        if (redXMarker + analysisTime / 2 < noOfPoints)
+                        if ((redXMarker - xAxisMinIdx) + analysisTime / 2 < noOfPoints)
                         {
-                            xAxisMarkerMin = xAxisSlice[redXMarker - analysisTime / 2];
-                            xAxisMarkerMax = xAxisSlice[redXMarker + analysisTime / 2];
+                            xAxisMarkerMin = xAxisSlice[(redXMarker - xAxisMinIdx) - analysisTime / 2];
+                            xAxisMarkerMax = xAxisSlice[(redXMarker - xAxisMinIdx) + analysisTime / 2];
                         }
                         else
                         {
@@ -1073,7 +1073,10 @@ namespace NewInfoCenterApp
 
                 // This bit updates the FFT
                 if (updateWaterfallPlots)
-                    updateScreen();
+                {
+                    drawWaterfallChart(waterfall_Graph);
+                    drawChart(waterfallReduced_Graph);
+                }
             }
             // A handled key returns true even when the cursor is already at the limit, so arrow
             // keys there do not fall through to focus navigation.
@@ -1115,7 +1118,7 @@ namespace NewInfoCenterApp
             if(waterfallReduced_Graph.Chart != null)
             {
                 trackLineLegend(waterfallReduced_Graph.Chart as XYChart,
-                    waterfallReduced_Graph.PlotAreaMouseX);
+                    redXMarker - xAxisMinIdx);
                 waterfallReduced_Graph.updateDisplay();
             }
 
@@ -1444,12 +1447,12 @@ namespace NewInfoCenterApp
 
                 if (viewer.Chart != null)
                 {
-                    // Keeps the cursor when its offset passes both checks; otherwise it moves to
+                    // Keeps the cursor when it lies within the visible span; otherwise it moves to
                     // the middle of the visible span. A view over records 1000–1400 gives offset
                     // 200.
-                    if (redXMarker - xAxisMinIdx > xAxisMaxIdx)
+                    if (redXMarker > xAxisMaxIdx)
                         indexer = (xAxisMaxIdx - xAxisMinIdx) / 2;
-                    else if (redXMarker - xAxisMinIdx < xAxisMinIdx)
+                    else if (redXMarker < xAxisMinIdx)
                         indexer = (xAxisMaxIdx - xAxisMinIdx) / 2;
                     else
                         indexer = redXMarker - xAxisMinIdx;
