@@ -484,12 +484,13 @@ namespace NewInfoCenterApp
                     // A window that would run past the start is pinned to the first points, and
                     // one that would run past the end is pinned to the last redDataCount points.
                     // Otherwise it is centred on the marker.
-                    if (redXMarker - (redDataCount / 2) > 0)
+                    int markerIdx = redXMarker - viewPortStartIndex;
+                    if (markerIdx - (redDataCount / 2) > 0)
                     {
-                        if (redXMarker + (redDataCount / 2) < numActivePoints)
+                        if (markerIdx + (redDataCount / 2) < numActivePoints)
                         {
-                            start2 = timeStamps[redXMarker - (redDataCount / 2)];
-                            end1 = timeStamps[redXMarker + (redDataCount / 2)];
+                            start2 = timeStamps[markerIdx - (redDataCount / 2)];
+                            end1 = timeStamps[markerIdx + (redDataCount / 2)];
                         }
                         else
                         {
@@ -1258,10 +1259,10 @@ namespace NewInfoCenterApp
                 {
                     // The marker falls back to the middle of the visible points, (xAxisMaxIdx -
                     // xAxisMinIdx) / 2, when the tests below treat it as out of range.
-                    if ((redXMarker - xAxisMinIdx) > xAxisMaxIdx)
+                    if (redXMarker > xAxisMaxIdx)
                         xIdx = (xAxisMaxIdx - xAxisMinIdx) / 2;
                     else
-                        if ((redXMarker - xAxisMinIdx) < xAxisMinIdx)
+                        if (redXMarker < xAxisMinIdx)
                         xIdx = (xAxisMaxIdx - xAxisMinIdx) / 2;
                     else
                         xIdx = redXMarker - xAxisMinIdx;
