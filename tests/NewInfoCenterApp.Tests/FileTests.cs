@@ -109,6 +109,34 @@ namespace NewInfoCenterApp.Tests
         }
 
         [Fact]
+        public void CsvExportGradesARecordWithAnErrorOnAnyAxisAsAnError()
+        {
+            App.Start();
+            App.Load(TestData.Vib(TestData.Dir("grade"), 4, 8, 0, i =>
+            {
+                DataStructures.d_packet_struct d = TestData.Record(i);
+                if (i == 0) { d.xRMS = 35; d.yRMS = 25; }              // error on X, warning on Y
+                if (i == 1) { d.xRMS = 25; d.yRMS = 35; }              // warning on X, error on Y
+                return d;
+            }));
+            string csv = Path.Combine(TestData.Dir("gradeout"), "out.CSV");
+
+            App.Run(() =>
+            {
+                Configuration.config.display_rms = true;
+                Configuration.config.rms_warning = 20;
+                Configuration.config.rms_error = 30;
+                DataFile.WriteTextFile(csv, true);
+            });
+
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Contains("\"IN SPEC:\",6,\"OVER WARNING LIMIT\",0,\"OVER ERROR LIMIT\",2", lines);
+            string[] rows = lines.Where(l => l.StartsWith("\"V\"") || l.StartsWith("\"W\"") || l.StartsWith("\"E\"")).ToArray();
+            Assert.StartsWith("\"E\"", rows[0]);
+            Assert.StartsWith("\"E\"", rows[1]);
+        }
+
+        [Fact]
         public void TimeDomainExportWritesEverySample()
         {
             App.Start();

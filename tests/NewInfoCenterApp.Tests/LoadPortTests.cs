@@ -21,6 +21,15 @@ namespace NewInfoCenterApp.Tests
             return n == 1 ? Proc.lp1 : Proc.lp2;
         }
 
+        /* a data-ready flag left from before is taken away by its consumer; the port then sends its data LED off */
+        static void NoDataWaiting(LoadPort lp)
+        {
+            int mark = Device.Mark();
+            bool waiting = lp.dataWaiting;
+            File.Delete(Path.Combine(Configuration.config.csvPath, lp.lpStr, "File_Ready.txt"));
+            if (waiting) Device.WaitFor(lp.lpStr.ToLower() + " cont E2 00 03", mark, 10);
+        }
+
         static string Label(System.Windows.Forms.Label l)
         {
             return App.Run(() => l.Text);
@@ -66,8 +75,7 @@ namespace NewInfoCenterApp.Tests
             LoadPort lp2 = Port(2);
             WaitState(lp2, LP_STATE.READY_FOR_LOAD);
             string flag = Path.Combine(Configuration.config.csvPath, "LP2", "File_Ready.txt");
-            File.Delete(flag);
-            App.WaitUntil(() => !lp2.dataWaiting, 5, "no data waiting");     // a flag left from before is taken away
+            NoDataWaiting(lp2);
 
             Device.Send("lp2 upload " + TestData.Recording(TestData.Dir("recording"), 2560));
             int mark = Device.Mark();
@@ -90,6 +98,41 @@ namespace NewInfoCenterApp.Tests
                 mark = Device.Mark();
                 File.Delete(flag);                                     // taken away by the consumer
                 Device.WaitFor("lp2 cont E2 00 03", mark, 10);         // data LED off
+            }
+            finally
+            {
+                Device.Send("lp2 unload");
+                WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+            }
+        }
+
+        [Fact]
+        public void UploadedRecordingKeepsItsBarcodeTagsAndTheirCsvColumns()
+        {
+            LoadPort lp2 = Port(2);
+            WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+            NoDataWaiting(lp2);
+
+            // a new BCL tag (21 bytes) and two new Daifuku tags whose AMHS packet counters follow each other
+            Device.Send("lp2 upload " + TestData.Recording(TestData.Dir("tags"), 2560,
+                TestData.Tag(0xFA, "TAG-B", 0, 21), TestData.Tag(0xF5, "TAG-C", 1, 23), TestData.Tag(0xF5, "TAG-D", 2, 23)));
+            int mark = Device.Mark();
+            Device.Send("lp2 load");
+            try
+            {
+                Device.WaitFor("lp2 cont C8 39 39 39 39", mark, 90);
+                WaitState(lp2, LP_STATE.READY_FOR_UNLOAD);
+                string vib = Configuration.config.dataFileName;
+                App.WaitUntil(() => App.Run(() => DataFile.currentFileName) == Path.GetFileName(vib), 10, "file shown");
+
+                string[] tags = App.Run(() => DataFile.r_packet.Take((int)DataFile.header.num_tags)
+                    .Select(t => System.Text.Encoding.ASCII.GetString(t.tag).TrimEnd('\0')).ToArray());
+                Assert.Equal(new[] { "TAG-B", "TAG-C", "TAG-D" }, tags);
+
+                string csv = Directory.GetFiles(Path.Combine(Configuration.config.csvPath, "LP2"), Path.GetFileNameWithoutExtension(vib) + ".CSV", SearchOption.AllDirectories).Single();
+                string[] rows = File.ReadAllLines(csv).Where(l => System.Text.RegularExpressions.Regex.IsMatch(l, ",\"[VWE]\",")).ToArray();
+                Assert.Equal(10, rows.Length);
+                Assert.Single(rows.Select(r => r.Count(ch => ch == ',')).Distinct());     // rows with and without tags
             }
             finally
             {

@@ -36,8 +36,8 @@ namespace NewInfoCenterApp.Tests
             return d;
         }
 
-        /* a .VIB of red_mode with records and, before record 3, tags 0xF3 "TAGnn" */
-        public static string Vib(string dir, byte redMode, uint records, uint tags)
+        /* a .VIB of red_mode with records (Record, or those of record) and, before record 3, tags 0xF3 "TAGnn" */
+        public static string Vib(string dir, byte redMode, uint records, uint tags, Func<uint, DataStructures.d_packet_struct> record = null)
         {
             string name = Path.Combine(dir, "T" + redMode + ".VIB");
             BinaryWriter w = new BinaryWriter(File.Create(name));
@@ -56,7 +56,7 @@ namespace NewInfoCenterApp.Tests
                             DataFile.writeNewLocPacket(ref w, r);
                         }
                     w.Write((byte)0xF8);
-                    DataFile.writeDataPacket(ref w, Record(i));
+                    DataFile.writeDataPacket(ref w, (record ?? Record)(i));
                 }
             }
             return name;
@@ -90,9 +90,9 @@ namespace NewInfoCenterApp.Tests
             return name;
         }
 
-        /* a recording as the tool stores it: its text header, zero padding to a 64-byte page, then a tag and
-           0xF9 samples with X, Y, Z packed as 10-bit counts */
-        public static string Recording(string dir, int samples)
+        /* a recording as the tool stores it: its text header, zero padding to a 64-byte page, then tags (an 0xF3
+           "TAG-A" if none are given) and 0xF9 samples with X, Y, Z packed as 10-bit counts */
+        public static string Recording(string dir, int samples, params byte[][] tags)
         {
             string name = Path.Combine(dir, "recording.bin");
             string[] lines = ToolHeader();
@@ -104,15 +104,23 @@ namespace NewInfoCenterApp.Tests
                 for (int s = 0; s < samples; s++)
                 {
                     if (s == 700)
-                    {
-                        w.Write((byte)0xF3);
-                        w.Write(System.Text.Encoding.ASCII.GetBytes("TAG-A".PadRight(16, '\0') + new string('\0', 7)));
-                    }
+                        foreach (byte[] tag in tags.Length > 0 ? tags : new[] { Tag(0xF3, "TAG-A", 0, 23) })
+                            w.Write(tag);
                     w.Write((byte)0xF9);
                     w.Write((uint)((Count(X(s)) >> 6 << 2) | (Count(Y(s)) >> 6 << 12) | (Count(Z(s)) >> 6 << 22)));
                 }
             }
             return name;
+        }
+
+        /* a tag of the recording: its type, then length bytes: the text in 16, the AMHS packet counter, zeros */
+        public static byte[] Tag(byte type, string text, byte counter, int length)
+        {
+            byte[] tag = new byte[1 + length];
+            tag[0] = type;
+            System.Text.Encoding.ASCII.GetBytes(text).CopyTo(tag, 1);
+            tag[17] = counter;
+            return tag;
         }
 
         /* raw count of a sample in g, as the tool stores it (10-bit count << 6, offset 2500 mV, 500 mV/g) */
