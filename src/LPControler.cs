@@ -1923,7 +1923,7 @@ namespace NewInfoCenterApp
                                 // requeue_end_packet to a terminate request. After more than five
                                 // tries it closes the file and stops the controller thread, and the
                                 // upload ends.
-                                if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet))
                                     return;
                                 check_radio_req();
 
@@ -1956,7 +1956,7 @@ namespace NewInfoCenterApp
                                 timeout = 5000;
                                 Logging.Log_cont(contStr + " RX File", "Timeout on reply packet.  Re-requesting page");
 
-                                if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet))
                                     return;
                                 check_radio_req();
 
@@ -1994,7 +1994,7 @@ namespace NewInfoCenterApp
                                 timeout = 5000;
                                 Logging.Log_cont(contStr + " RX File", "Timeout on reply packet.  Re-requesting page");
 
-                                if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet))
                                     return;
                                 check_radio_req();
 
@@ -2098,7 +2098,7 @@ namespace NewInfoCenterApp
                             timeout = 5000;
                             Logging.Log_cont(contStr + " RX File", "Timeout on reply packet.  Re-requesting page");
 
-                            if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                            if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet))
                                 return;
                             check_radio_req();
 
@@ -2130,7 +2130,7 @@ namespace NewInfoCenterApp
                                 {
                                     Logging.Log_cont(contStr + " RX File", string.Format("Repeated packet received - {0}", pkt_num));
 
-                                    if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                    if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet))
                                         return;
                                     check_radio_req();
 
@@ -2150,7 +2150,7 @@ namespace NewInfoCenterApp
                                     {
                                         Logging.Log_cont(contStr + " RX File", string.Format("Missed packet. Expecting {0}, received - {1}", contLP.data_packet_num, pkt_num));
 
-                                        if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet) && (retries > 5))
+                                        if (checkForShutdown(ref fp, ref retries, ref requeue_end_packet, ref end_session_packet))
                                             return;
                                         check_radio_req();
 
@@ -2576,7 +2576,8 @@ namespace NewInfoCenterApp
         /// Handles a retry during SHUTDOWN_0. After more than five tries it closes the file, marks
         /// the load port SHUTDOWN and stops the controller thread. Otherwise it copies a terminate
         /// request into the resend buffer. The parameter names do not match the arguments passed
-        /// in; the first array is the target and the second is the source.
+        /// in; the first array is the target and the second is the source. Returns true once it has
+        /// closed the file, so the upload must end.
         /// </summary>
         private bool checkForShutdown(ref BinaryWriter fp, ref byte retries, ref byte[] tx_packet_str, ref byte[] send_page_packet)
         {
@@ -2602,7 +2603,7 @@ namespace NewInfoCenterApp
                     Array.Copy(send_page_packet, tx_packet_str, send_page_packet.Length);
                     Logging.Log_cont(contStr + " RX File", "Shutdown in progress - terminating upload.");
 
-                    return true;
+                    return false;
                 }
             }
             else
