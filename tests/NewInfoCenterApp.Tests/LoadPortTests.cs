@@ -69,21 +69,36 @@ namespace NewInfoCenterApp.Tests
             }
         }
 
-        [Fact]
-        public void UploadedRecordingIsConvertedAndItsReadyFlagDrivesTheDataLed()
+        /* LP2 takes in a carrier whose tool holds recording; once it is converted and deleted on the tool, check runs
+           with the device's mark from the load; then the carrier leaves */
+        static void Upload(string recording, Action<int> check)
         {
             LoadPort lp2 = Port(2);
             WaitState(lp2, LP_STATE.READY_FOR_LOAD);
-            string flag = Path.Combine(Configuration.config.csvPath, "LP2", "File_Ready.txt");
             NoDataWaiting(lp2);
 
-            Device.Send("lp2 upload " + TestData.Recording(TestData.Dir("recording"), 2560));
+            Device.Send("lp2 upload " + recording);
             int mark = Device.Mark();
             Device.Send("lp2 load");
             try
             {
                 Device.WaitFor("lp2 cont C8 39 39 39 39", mark, 90);  // converted, then deleted on the tool
                 WaitState(lp2, LP_STATE.READY_FOR_UNLOAD);
+                check(mark);
+            }
+            finally
+            {
+                Device.Send("lp2 unload");
+                WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+            }
+        }
+
+        [Fact]
+        public void UploadedRecordingIsConvertedAndItsReadyFlagDrivesTheDataLed()
+        {
+            string flag = Path.Combine(Configuration.config.csvPath, "LP2", "File_Ready.txt");
+            Upload(TestData.Recording(TestData.Dir("recording"), 2560), mark =>
+            {
                 System.Threading.Thread.Sleep(2000);
                 Assert.False(Device.Seen("lp2 cont E2 00 03", mark));  // the data LED stays on while the flag is there
 
@@ -98,30 +113,17 @@ namespace NewInfoCenterApp.Tests
                 mark = Device.Mark();
                 File.Delete(flag);                                     // taken away by the consumer
                 Device.WaitFor("lp2 cont E2 00 03", mark, 10);         // data LED off
-            }
-            finally
-            {
-                Device.Send("lp2 unload");
-                WaitState(lp2, LP_STATE.READY_FOR_LOAD);
-            }
+            });
         }
 
         [Fact]
         public void UploadedRecordingKeepsItsBarcodeTagsAndTheirCsvColumns()
         {
-            LoadPort lp2 = Port(2);
-            WaitState(lp2, LP_STATE.READY_FOR_LOAD);
-            NoDataWaiting(lp2);
-
             // a new BCL tag (21 bytes) and two new Daifuku tags whose AMHS packet counters follow each other
-            Device.Send("lp2 upload " + TestData.Recording(TestData.Dir("tags"), 2560,
-                TestData.Tag(0xFA, "TAG-B", 0, 21), TestData.Tag(0xF5, "TAG-C", 1, 23), TestData.Tag(0xF5, "TAG-D", 2, 23)));
-            int mark = Device.Mark();
-            Device.Send("lp2 load");
-            try
+            string recording = TestData.Recording(TestData.Dir("tags"), 2560,
+                TestData.Tag(0xFA, "TAG-B", 0, 21), TestData.Tag(0xF5, "TAG-C", 1, 23), TestData.Tag(0xF5, "TAG-D", 2, 23));
+            Upload(recording, _ =>
             {
-                Device.WaitFor("lp2 cont C8 39 39 39 39", mark, 90);
-                WaitState(lp2, LP_STATE.READY_FOR_UNLOAD);
                 string vib = Configuration.config.dataFileName;
                 App.WaitUntil(() => App.Run(() => DataFile.currentFileName) == Path.GetFileName(vib), 10, "file shown");
 
@@ -133,12 +135,7 @@ namespace NewInfoCenterApp.Tests
                 string[] rows = File.ReadAllLines(csv).Where(l => System.Text.RegularExpressions.Regex.IsMatch(l, ",\"[VWE]\",")).ToArray();
                 Assert.Equal(10, rows.Length);
                 Assert.Single(rows.Select(r => r.Count(ch => ch == ',')).Distinct());     // rows with and without tags
-            }
-            finally
-            {
-                Device.Send("lp2 unload");
-                WaitState(lp2, LP_STATE.READY_FOR_LOAD);
-            }
+            });
         }
 
         [Fact]
