@@ -203,7 +203,14 @@ namespace NewInfoCenterApp
                             if (retries++ < 2)
                             {
                                 Logging.Log(spcStr + " Re-Transmitting packet.");
-                                spcLP.spc_port.Write(tx_packet);    //re-transmit
+                                try
+                                {
+                                    spcLP.spc_port.Write(tx_packet);    //re-transmit
+                                }
+                                catch (Exception e)
+                                {
+                                    Logging.Log(spcStr + " Write port failure. " + e.ToString());
+                                }
                                 rx_packet = "";
                                 spcLP.spc_port.ReadTimeout = SPC_Constants.SLEEP_PERIOD; 
                                 timeout = SPC_Constants.TIMEOUT;

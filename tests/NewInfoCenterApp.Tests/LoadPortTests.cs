@@ -165,6 +165,30 @@ namespace NewInfoCenterApp.Tests
         }
 
         [Fact]
+        public void EmoDialogRestartsBothPortsAfterAnSpcLinkFailsAwaitingAReply()
+        {
+            LoadPort lp1 = Port(1), lp2 = Port(2);
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+            WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+
+            Device.Send("emo");                                        // every link falls silent
+            try
+            {
+                App.WaitUntil(() => lp1.spc.state == SPC_STATE.WAIT_FOR_RESPONSE, 10, "an SPC reply awaited");
+                lp1.spc_port.Close();                                  // and LP1's SPC link fails under it
+                App.WaitUntil(() => App.Run(() => Application.OpenForms.OfType<DLG_Error>().Any()), 30, "EMO dialog");
+            }
+            finally
+            {
+                Device.Send("power");
+            }
+            App.Answer("OK");
+            WaitState(lp1, LP_STATE.READY_FOR_UNLOAD);
+            WaitState(lp2, LP_STATE.READY_FOR_LOAD);
+            App.Run(() => { foreach (Form d in Application.OpenForms.OfType<DLG_LPError>().ToList()) d.Close(); });   // a link error's box, retried
+        }
+
+        [Fact]
         public void ManualModeFromTheErrorDialogAndBackToAuto()
         {
             LoadPort lp1 = Port(1);
