@@ -365,15 +365,16 @@ namespace NewInfoCenterApp
                 {
                     ver[0] = parm1;
                     ver[1] = parm2;
-                    // items[4] is read without a length check, so a VER or RDE84 reply with fewer
-                    // than five fields throws an exception here.
-                    Byte.TryParse(items[4], NumberStyles.HexNumber, null, out ver[2]);
+                    // The third parameter, like the first two, is read only if a field follows it.
+                    if (items.Length > 5)
+                        Byte.TryParse(items[4], NumberStyles.HexNumber, null, out ver[2]);
                 }
                 if (cmd == SPC_Constants.RDE84.TrimEnd(' '))
                 {
                     e84_inputs = parm1;
                     e84_outputs = parm2;
-                    Byte.TryParse(items[4], NumberStyles.HexNumber, null, out e84_ctrl);
+                    if (items.Length > 5)
+                        Byte.TryParse(items[4], NumberStyles.HexNumber, null, out e84_ctrl);
                 }
                 if (cmd == SPC_Constants.RDSENS.TrimEnd(' '))
                     foup_sensors = parm2;
