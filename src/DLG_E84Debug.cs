@@ -157,19 +157,19 @@ namespace NewInfoCenterApp
 
         private void OK_button_Click(object sender, System.EventArgs e)
         {
-            // When parsing fails, TryParse writes 0 into the setting and that 0 is saved, so a
-            // blank box stores 0 and not the default shown on its label.
-            UInt16.TryParse(tp1.Text, out Configuration.config.tp1);
-            UInt16.TryParse(tp2.Text, out Configuration.config.tp2);
-            UInt16.TryParse(tp3.Text, out Configuration.config.tp3);
-            UInt16.TryParse(tp4.Text, out Configuration.config.tp4);
-            UInt16.TryParse(tp5.Text, out Configuration.config.tp5);
+            // A box that does not parse (blank, not a number or too large) keeps the stored value.
+            UInt16 t;
+            if (UInt16.TryParse(tp1.Text, out t)) Configuration.config.tp1 = t;
+            if (UInt16.TryParse(tp2.Text, out t)) Configuration.config.tp2 = t;
+            if (UInt16.TryParse(tp3.Text, out t)) Configuration.config.tp3 = t;
+            if (UInt16.TryParse(tp4.Text, out t)) Configuration.config.tp4 = t;
+            if (UInt16.TryParse(tp5.Text, out t)) Configuration.config.tp5 = t;
 
-            UInt16.TryParse(ta1.Text, out Configuration.config.ta1);
-            UInt16.TryParse(ta2.Text, out Configuration.config.ta2);
-            UInt16.TryParse(ta3.Text, out Configuration.config.ta3);
+            if (UInt16.TryParse(ta1.Text, out t)) Configuration.config.ta1 = t;
+            if (UInt16.TryParse(ta2.Text, out t)) Configuration.config.ta2 = t;
+            if (UInt16.TryParse(ta3.Text, out t)) Configuration.config.ta3 = t;
 
-            // Saving runs once, after all eight fields are written.
+            // Saving runs once, after all eight boxes are read.
             Configuration.SaveCurrentConfiguration();
 
             this.Close();

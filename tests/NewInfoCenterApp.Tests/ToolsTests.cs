@@ -25,6 +25,7 @@ namespace NewInfoCenterApp.Tests
         public void E84DebugShowsTheSignalsTogglesAnOutputAndSavesTheTimings()
         {
             MainScreen ms = Ready();
+            Configuration.config.tp3 = 7;                                // a stored timeout
             Device.Send("lp1 e84 1F 02");                                // VALID CS_0 CS_1 AM_AVBL TR_REQ, GO
             Form f = App.Open(App.Field<ToolStripMenuItem>(ms, "e84DebugToolStripMenuItem"), "DLG_E84Debug");
 
@@ -36,8 +37,9 @@ namespace NewInfoCenterApp.Tests
             Device.WaitFor("lp1 spc wre84 01", mark, 10);
             App.WaitUntil(() => App.Run(() => Control<PictureBox>(f, "lp1L_ReqON").Visible), 10, "output lamp");
 
-            App.Run(() => { Control<MaskedTextBox>(f, "tp4").Text = "45"; Control<Button>(f, "OK_button").PerformClick(); });
+            App.Run(() => { Control<MaskedTextBox>(f, "tp4").Text = "45"; Control<MaskedTextBox>(f, "tp3").Text = ""; Control<Button>(f, "OK_button").PerformClick(); });
             Assert.Contains("tp4=45", File.ReadAllLines(Path.Combine(App.Dir, "Settings.cfg")));
+            Assert.Contains("tp3=7", File.ReadAllLines(Path.Combine(App.Dir, "Settings.cfg")));   // a blank box keeps it
             App.WaitUntil(() => Proc.lp1.state == LP_STATE.READY_FOR_UNLOAD && Proc.lp2.state == LP_STATE.READY_FOR_LOAD, 40, "ports back in automatic operation");
             Device.Send("lp1 e84 00 00");
         }
