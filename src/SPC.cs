@@ -240,9 +240,10 @@ namespace NewInfoCenterApp
                                     break;
                                 // An event arrived while the reply was still awaited. The state
                                 // stays WAIT_FOR_RESPONSE, so the next line read is still treated
-                                // as the reply.
+                                // as the reply, with the full read wait again.
                                 case 2:
                                     timeout = SPC_Constants.TIMEOUT;
+                                    spcLP.spc_port.ReadTimeout = SPC_Constants.SLEEP_PERIOD;
                                     //rx_event != fail error, so not ready to receive one
                                     break;
                             }
