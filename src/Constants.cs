@@ -140,14 +140,14 @@ namespace NewInfoCenterApp
         public const byte LP2_RADIO_CHANNEL = 0;
         public const byte RADIO_VER_CHANGE = 49;
         /// <summary>
-        /// The byte and float forms of a version threshold go in pairs. Here 69 matches 6.9, and
-        /// VER_CHANGE_3 (79) is paired with 6.90, not 7.9.
+        /// The byte and float forms of a version threshold go in pairs: 69 matches 6.9 and 79
+        /// matches 7.9.
         /// </summary>
         public const float VER_CHANGE_1 = (float)6.25;
         public const byte VER_CHANGE_2 = 69;
         public const float VER_CHANGE_2_FLOAT = (float)6.9;
         public const byte VER_CHANGE_3 = 79;
-        public const float VER_CHANGE_3_FLOAT = (float)6.90;
+        public const float VER_CHANGE_3_FLOAT = (float)7.9;
         /// <summary>
         /// 35 stands for version 3.5 and 41 for 4.1, the whole number holding ten times the
         /// version.
