@@ -38,8 +38,9 @@ namespace NewInfoCenterApp.Tests
             App.WaitUntil(() => App.Run(() => Control<PictureBox>(f, "lp1L_ReqON").Visible), 10, "output lamp");
 
             App.Run(() => { Control<MaskedTextBox>(f, "tp4").Text = "45"; Control<MaskedTextBox>(f, "tp3").Text = ""; Control<Button>(f, "OK_button").PerformClick(); });
-            Assert.Contains("tp4=45", File.ReadAllLines(Path.Combine(App.Dir, "Settings.cfg")));
-            Assert.Contains("tp3=7", File.ReadAllLines(Path.Combine(App.Dir, "Settings.cfg")));   // a blank box keeps it
+            string[] settings = File.ReadAllLines(Path.Combine(App.Dir, "Settings.cfg"));
+            Assert.Contains("tp4=45", settings);
+            Assert.Contains("tp3=7", settings);                          // a blank box keeps it
             App.WaitUntil(() => Proc.lp1.state == LP_STATE.READY_FOR_UNLOAD && Proc.lp2.state == LP_STATE.READY_FOR_LOAD, 40, "ports back in automatic operation");
             Device.Send("lp1 e84 00 00");
         }
